@@ -1,0 +1,77 @@
+using System;
+using System.Windows.Forms;
+
+namespace Trading.Update
+{
+    static class Program
+    {
+        [STAThread]
+        static void Main(string[] args)
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+
+            if (LoadArguments(
+                    args,
+                    out var packageFile,
+                    out var targetDir,
+                    out var appProcessId,
+                    out var tempDir,
+                    out var startFile))
+            {
+                Application.Run(new UpdateForm(packageFile, targetDir, appProcessId, tempDir, startFile));
+            }
+            else
+            {
+                MessageBox.Show("Invalid arguments", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        private static bool LoadArguments(string[] args, out string packageFile, out string targetDir, out int? appProcessId, out string tempDir, out string startFile)
+        {
+            string arg = null;
+
+            packageFile = targetDir = tempDir = startFile = null;
+            appProcessId = null;
+
+            if (args.Length % 2 != 0)
+            {
+                return false;
+            }
+
+            for (var i = 0; i < args.Length; i+=2)
+            {
+                arg = args[i];
+
+                switch (arg)
+                {
+                    case "-p":
+                        packageFile = args[i + 1];
+                        break;
+                    case "-d":
+                        targetDir = args[i + 1];
+                        break;
+                    case "-a":
+                        {
+                            if (int.TryParse(args[i + 1], out var _pid))
+                            {
+                                appProcessId = _pid;
+                            }
+
+                            break;
+                        }
+                    case "-t":
+                        tempDir = args[i + 1];
+                        break;
+                    case "-s":
+                        startFile = args[i + 1];
+                        break;
+                    default:
+                        continue;
+                }
+            }
+
+            return !(packageFile is null) && !(targetDir is null);
+        }
+    }
+}

@@ -1,0 +1,166 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net.NetworkInformation;
+using System.Windows.Forms;
+using LiteDB;
+using Serilog;
+using Trading.Desktop.Core.Data;
+using Trading.Desktop.Core.Data.Entities;
+using Trading.Desktop.Win32;
+
+namespace Trading.Desktop.Helpers
+{
+    public static class UIHelper
+    {
+        public static void ShellLoaded(this Form form)
+        {
+            try
+            {
+                var dbContext = new LocalDbContext();
+                var config = new ClientConfig();
+                var f = dbContext.Find<AppFormEntity>(a => a.Name == form.Name);
+
+
+                if (f == null)
+                {
+                    f = new AppFormEntity
+                    {
+                        Id = ObjectId.NewObjectId(),
+                        Created = DateTime.Now,
+                        Ip = config.Ip,
+                        User = config.User,
+                        Os = config.Os,
+                        Machine = config.Machine,
+                        Domain = config.Domain,
+                        Name = form.Name,
+                        Properties = new List<FormPropertyEntity>
+                        {
+                            new FormPropertyEntity
+                            {
+                                Id = ObjectId.NewObjectId(),
+                                Ip = config.Ip,
+                                User = config.User,
+                                Os = config.Os,
+                                Machine = config.Machine,
+                                Domain = config.Domain,
+                                Created = DateTime.Now,
+                                LocationX = form.Location.X,
+                                LocationY = form.Location.Y,
+                                SizeH = form.Size.Height,
+                                SizeW = form.Size.Width,
+                            },
+                        },
+                    };
+                    dbContext.Add(f);
+                }
+                else
+                {
+                    f.Modified = DateTime.Now;
+                    f.Ip = config.Ip;
+                    f.Os = config.Os;
+                    f.User = config.User;
+                    f.Machine = config.Machine;
+                    f.Domain = config.Domain;
+                   
+
+                    var any = f.Properties.Any();
+                    if (!any)
+                    {
+                        f.Properties.Add(new FormPropertyEntity
+                        {
+                            Id = ObjectId.NewObjectId(),
+                            Ip = config.Ip,
+                            User = config.User,
+                            Os = config.Os,
+                            Machine = config.Machine,
+                            Domain = config.Domain,
+                            Created = DateTime.Now,
+                            LocationX = form.Location.X,
+                            LocationY = form.Location.Y,
+                            SizeH = form.Size.Height,
+                            SizeW = form.Size.Width,
+                        });
+                    }
+
+                    dbContext.Update(f);
+
+                    if (any)
+                    {
+                        var property = f.Properties.OrderByDescending(a => a.Created).FirstOrDefault();
+
+                        if (property != null)
+                        {
+                            form.SafeInvoke(() =>
+                            {
+                                form.Size = new System.Drawing.Size(property.SizeW, property.SizeH);
+                                form.Location = new System.Drawing.Point(property.LocationX, property.LocationY);
+                            });
+                        }
+                    }
+                }
+            }
+            catch (Exception c)
+            {
+                Log.Error(c.Message);
+            }
+        }
+
+        public static void ShellResized(this Form form)
+        {
+            try
+            {
+                var dbContext = new LocalDbContext();
+                var config = new ClientConfig();
+                var f = dbContext.Find<AppFormEntity>(a => a.Name == form.Name);
+
+                if (f == null)
+                    return;
+                f.Modified = DateTime.Now;
+                f.Ip = config.Ip;
+                f.Os = config.Os;
+                f.User = config.User;
+                f.Machine = config.Machine;
+                f.Domain = config.Domain;
+                f.Properties.Add(new FormPropertyEntity
+                {
+                    Id = ObjectId.NewObjectId(),
+                    Ip = config.Ip,
+                    User = config.User,
+                    Os = config.Os,
+                    Machine = config.Machine,
+                    Domain = config.Domain,
+                    Created = DateTime.Now,
+                    LocationX = form.Location.X,
+                    LocationY = form.Location.Y,
+                    SizeH = form.Size.Height,
+                    SizeW = form.Size.Width,
+                });
+                dbContext.Update(f);
+            }
+            catch (Exception c)
+            {
+                Log.Error(c.Message);
+            }
+        }
+
+        public static void SafeInvoke(this Control control, Action action)
+        {
+            try
+            {
+                if (control.InvokeRequired)
+                {
+                    control.Invoke(action);
+                }
+                else
+                {
+                    action.Invoke();
+                }
+            }
+            catch (Exception c)
+            {
+                Log.Error(c.Message);
+            }
+        }
+    }
+}
