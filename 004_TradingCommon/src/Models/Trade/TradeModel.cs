@@ -33,12 +33,12 @@ namespace Trading.Common.Models.Trade
         /// </summary>
         public virtual bool Compare(TradeModel oldModel)
         {
-            // Only sessions in Running status take part; sessions in any other status, or a null
-            // status on either side, are ignored.
-            var sessions = Sessions.Where(w => w.Status == ProcessStatus.Running).ToList();
-            var OldsessionsTemp = oldModel.Sessions.Where(w => w.Status == ProcessStatus.Running).ToList();
+            // Only sessions in Run status take part; sessions in any other status, or a null
+            // status on either side, are ignored. A different count of them means not the same.
+            var sessions = Sessions.Where(w => w.Status == ProcessStatus.Run).ToList();
+            var OldsessionsTemp = oldModel.Sessions.Where(w => w.Status == ProcessStatus.Run).ToList();
             if (OldsessionsTemp.Count != sessions.Count)
-                return true;
+                return false;
             foreach (var session in sessions)
             {
                 // Sessions are matched by Id, so their order in the list does not matter.
@@ -46,9 +46,9 @@ namespace Trading.Common.Models.Trade
                 if (oldSession == null)
                     return false;
 
-                // Sections are also filtered to Running status before the counts are compared.
-                var sections = session.Sections.Where(w => w.Status == SectionStatus.Running).ToList();
-                var oldSections = oldSession.Sections.Where(w => w.Status == SectionStatus.Running).ToList();
+                // Sections are also filtered to Run status before the counts are compared.
+                var sections = session.Sections.Where(w => w.Status == SectionStatus.Run).ToList();
+                var oldSections = oldSession.Sections.Where(w => w.Status == SectionStatus.Run).ToList();
                 if (oldSections.Count != sections.Count)
                     return false;
                 foreach (var section in sections)
