@@ -442,12 +442,12 @@ namespace Trading.Desktop.Controls
             {
                 switch (section.Mode)
                 {
-                    case SP.Common.Enums.Trades.SectionMode.SellMode:
+                    case SP.Common.Enums.Trades.SectionMode.Sell:
                         var sellBidControl = _mainForm.CreateSellBidControl();
                         sellBidControl.LoadData(_contracts, _traderContracts, _mainForm, _contractControl, _currentContract);
                         _mainForm.ShowFloatWindow(sellBidControl, "Новая заявка", 410, 300);
                         break;
-                    case SP.Common.Enums.Trades.SectionMode.BuyMode:
+                    case SP.Common.Enums.Trades.SectionMode.Buy:
                         var buyBidControl = _mainForm.CreateBuyBidControl();
                         buyBidControl.LoadData(_contracts, _mainForm, _currentContract);
 

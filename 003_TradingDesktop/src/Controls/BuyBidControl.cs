@@ -301,7 +301,7 @@ namespace Trading.Desktop.Controls
                             SessionId = session.Id,
                             SectionId = section.Id,
                             Type = BidType.Bid,
-                            Direction = BidDirection.BUY,
+                            Direction = BidDirection.Buy,
                             Contract = _currentContract.EntityId,
                             ConnectedServerAddress = _mainForm.WSServer
                         };
@@ -349,13 +349,13 @@ namespace Trading.Desktop.Controls
         private bool ValidationForControl(SectionModel activeSection)
         {
             // A missing section counts as not started.
-            if (activeSection == null || activeSection.Status != SectionStatus.Start)
+            if (activeSection == null || activeSection.Status != SectionStatus.Run)
             {
                 MessageBox.Show(@"Секция не запущена!");
                 return false;
             }
 
-            if (activeSection.Mode != SectionMode.Sale)
+            if (activeSection.Mode != SectionMode.Buy)
             {
                 MessageBox.Show(@"Секция активна не для покупки!");
                 return false;

@@ -126,25 +126,25 @@ namespace Trading.Desktop.Controls
 
             var session = _mainForm.GetActiveSession();
 
-            // Adds up the Amount of every New bid for this contract in the active session. A sum
+            // Adds up the Amount of every Active bid for this contract in the active session. A sum
             // of zero leaves the cell text unchanged, so the cell does not show 0.
             if (e.Column.Name == "colSellLot" && _sellBids != null)
             {
                 var entityId = (long)view.GetRowCellValue(e.RowHandle, colEntityId);
                 var bidSum = _sellBids
-                    .Where(x => x.ContractId == entityId && x.Status == BidStatus.New && x.SessionId == session.Id)
+                    .Where(x => x.ContractId == entityId && x.Status == BidStatus.Active && x.SessionId == session.Id)
                     .Sum(x => x.Amount);
                 if (bidSum != 0)
                     e.DisplayText = $"{bidSum:n0}";
             }
 
-            // Shows the highest Price among the contract's New bids in the active session. For
-            // example, New bids at 120.50 and 118.00 display as "120.50".
+            // Shows the highest Price among the contract's Active bids in the active session. For
+            // example, Active bids at 120.50 and 118.00 display as "120.50".
             if (e.Column.Name == "colSellPrice" && _sellBids != null)
             {
                 var entityId = (long)view.GetRowCellValue(e.RowHandle, colEntityId);
                 var bid = _sellBids
-                    .Where(x => x.ContractId == entityId && x.Status == BidStatus.New && x.SessionId == session.Id)
+                    .Where(x => x.ContractId == entityId && x.Status == BidStatus.Active && x.SessionId == session.Id)
                     .OrderByDescending(x => x.Price)
                     .FirstOrDefault();
                 if (bid != null)

@@ -70,8 +70,8 @@ namespace Trading.Desktop.Controls
             _currentSection = _mainForm.GetActiveSection();
             _currentTrade = _mainForm.TradeSettings;
             _bidResults = data.Where(a => a.TradeId == _currentTrade.Id && a.SessionId == _currentSession.Id &&
-            a.Status == BidStatus.Published).ToList();
-            var sells = _bidResults.Where(a => a.Direction == BidDirection.Sell && a.Status == BidStatus.Published).ToList();
+            a.Status == BidStatus.Active).ToList();
+            var sells = _bidResults.Where(a => a.Direction == BidDirection.Sell && a.Status == BidStatus.Active).ToList();
             _amount = sells.Sum(a => a.Amount);
             _startPrice = sells.FirstOrDefault()?.Price ?? decimal.Zero;
             CalculateQuotation();
@@ -114,10 +114,10 @@ namespace Trading.Desktop.Controls
                             var currentSectionId = _mainForm.GetActiveSection().Id;
                             if (bid.TradeId == currentTradeId && bid.SessionId == currentSessionId)
                             {
-                                // Only private buy offers are taken out on removal, and only
-                                // public published buy offers are added.
-                                if (bid.Status == BidStatus.Removed && bid.Direction == BidDirection.Buy
-                                    && bid.Type == BidType.Private)
+                                // Only cancelled buy bids are taken out, and only active buy
+                                // bids are added.
+                                if (bid.Status == BidStatus.Cancelled && bid.Direction == BidDirection.Buy
+                                    && bid.Type == BidType.Bid)
                                 {
                                     var deleteBid = _bidResults.FirstOrDefault(a => a.Id == bid.Id);
                                     if (deleteBid != null)
@@ -125,8 +125,8 @@ namespace Trading.Desktop.Controls
                                 }
                                 // Skips an Id that is already in the list, so a repeated message
                                 // does not count the same offer twice.
-                                if (bid.Status == BidStatus.Published && bid.Direction == BidDirection.Buy &&
-                                    bid.Type == BidType.Public && !_bidResults.Any(a => a.Id == bid.Id))
+                                if (bid.Status == BidStatus.Active && bid.Direction == BidDirection.Buy &&
+                                    bid.Type == BidType.Bid && !_bidResults.Any(a => a.Id == bid.Id))
                                     _bidResults.Add(new BidResultModel
                                     {
                                         Amount = bid.Amount,
@@ -317,15 +317,15 @@ namespace Trading.Desktop.Controls
             }
             switch (_currentSection.Mode)
             {
-                // A simple section opens the sell form.
-                case SectionMode.SimpleSection:
+                // A sell section opens the sell form.
+                case SectionMode.Sell:
                     var sellBidPanelControl = _mainForm.CreateSellBidControl();
                     sellBidPanelControl.LoadData(_contracts,_traderContracts, _mainForm, _contractControl, _currentContract);
                     _mainForm.ShowFloatWindow(sellBidPanelControl, "Новая заявка", 410, 300);
                     break;
-                // A random section opens the buy form. That form is shown only when it loaded at
+                // A buy section opens the buy form. That form is shown only when it loaded at
                 // least one client.
-                case SectionMode.RandomSection:
+                case SectionMode.Buy:
                     var buyBidPanelControl = _mainForm.CreateBuyBidControl();
                     buyBidPanelControl.LoadData(_contracts, _mainForm, _currentContract);
                     if (buyBidPanelControl._clients != null && buyBidPanelControl._clients.Count > 0)

@@ -33,8 +33,8 @@ namespace Trading.Desktop.Controls
         private MainForm _mainForm;
 
         /// <summary>
-        /// Enabled = true starts ticking before LoadData assigns _mainForm; _timer_Tick
-        /// dereferences _mainForm, so a tick before LoadData throws outside PutUpTime's try block.
+        /// Enabled = true starts ticking at construction; _timer_Tick dereferences _mainForm, so
+        /// every creator calls LoadData before the first tick.
         /// </summary>
         private readonly Timer _timer = new Timer { Enabled = true, Interval = 1000 };
 
@@ -151,9 +151,9 @@ namespace Trading.Desktop.Controls
             var dictionary = new Dictionary<ControlsValue, string>();
             if (_mainForm != null)
             {
-                // A session whose status is Paused is treated as the current one; only the first
+                // A session whose status is Run is treated as the current one; only the first
                 // match is used.
-                var session = _mainForm.TradeSettings.Sessions.FirstOrDefault(x => x.Status == JALVAVEL.Common.Enums.Trades.ProcessStatus.Paused);
+                var session = _mainForm.TradeSettings.Sessions.FirstOrDefault(x => x.Status == SP.Common.Enums.Trades.ProcessStatus.Run);
                 // DateTime.Now.TimeOfDay uses local time here, while PutUpTime uses the ticks from
                 // the main form.
                 var futureSession =
@@ -168,8 +168,8 @@ namespace Trading.Desktop.Controls
                     state = MessageState.NextSession;
                     _currentSession = session;
                     lblSessionName.Text = session.Name;
-                    // A Paused section counts as active, as with sessions.
-                    var section = session.Sections?.FirstOrDefault(x => x.Status == JALVAVEL.Common.Enums.Trades.SectionStatus.Paused);
+                    // A Run section counts as active, as with sessions.
+                    var section = session.Sections?.FirstOrDefault(x => x.Status == SP.Common.Enums.Trades.SectionStatus.Run);
                     var futureSection =
                         session.Sections?.Where(x => x.StartTime > DateTime.Now.TimeOfDay).OrderBy(x => x.StartTime).FirstOrDefault();
 

@@ -263,7 +263,7 @@ namespace Trading.Desktop.Forms
             this.cbxClient.Name = "cbxClient";
             this.cbxClient.Size = new System.Drawing.Size(421, 21);
             this.cbxClient.TabIndex = 8;
-            this.cbxClient.ValueMember = "Id";
+            this.cbxClient.ValueMember = "EntityId";
             // 
             // lblPrice
             // 

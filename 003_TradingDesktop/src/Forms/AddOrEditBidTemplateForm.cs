@@ -187,9 +187,7 @@ namespace Trading.Desktop.Forms
 
         private void btnOK_Click(object sender, EventArgs e)
         {
-            // SelectedItem is used instead of SelectedValue because the combo's ValueMember is
-            // "Id" while the code everywhere else matches clients by EntityId; without a selected
-            // client nothing is saved.
+            // Without a selected client nothing is saved.
             if (cbxClient.SelectedItem is UserModel client == false) return;
 
             var bidTemplate = new BidTemplateModel

@@ -9,6 +9,7 @@ using DevExpress.XtraEditors;
 using Grpc.Net.Client;
 using Microsoft.AspNetCore.Http.Connections.Client;
 using Microsoft.AspNetCore.SignalR.Client;
+using Microsoft.Extensions.DependencyInjection;
 using ProtoBuf.Grpc.Client;
 using SP.Common.Enums;
 using SP.Common.Enums.Trades;
@@ -92,7 +93,7 @@ namespace Trading.Desktop.Forms
             var userId = Identity.CurrentUser.Id;
 
             _portalWSConnection = new HubConnectionBuilder()
-                .WithUrl("https://portal.exchange.example/hub/user", options =>
+                .WithUrl(AppSettings.PortalHost + "/hub/user", options =>
                 {
                     options.Proxy = ProxyHelper.DefaultProxy;
                 })
@@ -101,10 +102,10 @@ namespace Trading.Desktop.Forms
                 .Build();
 
             // The event name includes the user id, so only a block of this user closes the form.
-            _portalWSConnection.On<dynamic>($"admin-user-blocked-{userId}", data =>
+            _portalWSConnection.On<System.Text.Json.JsonElement>($"admin-user-blocked-{userId}", data =>
             {
                 MessageBox.Show(
-                    $"Вы заблокированы администратором, по причине {data.message}!",
+                    $"Вы заблокированы администратором, по причине {data.GetProperty("message")}!",
                     @"Уведомление",
                     MessageBoxButtons.OK, MessageBoxIcon.Hand);
 
@@ -178,7 +179,7 @@ namespace Trading.Desktop.Forms
         private async Task BroadcastTime()
         {
             timerConnection = new HubConnectionBuilder()
-                .WithUrl("https://portal.exchange.example/hub/timer", options =>
+                .WithUrl(AppSettings.PortalHost + "/hub/timer", options =>
                 {
                     options.Proxy = ProxyHelper.DefaultProxy;
                 })
@@ -236,7 +237,7 @@ namespace Trading.Desktop.Forms
         private async Task RelationStatus()
         {
             _relationWSConnection = new HubConnectionBuilder()
-                .WithUrl("https://portal.exchange.example/hub/relation", options =>
+                .WithUrl(AppSettings.PortalHost + "/hub/relation", options =>
                 {
                     options.Proxy = ProxyHelper.DefaultProxy;
                 })
@@ -605,7 +606,7 @@ namespace Trading.Desktop.Forms
 
         private GrpcChannel CreateGrpcChannel()
         {
-            var channel = GrpcChannel.ForAddress("https://receiver.exchange.example", new GrpcChannelOptions
+            var channel = GrpcChannel.ForAddress(AppSettings.ReceiverHost, new GrpcChannelOptions
             {
                 HttpHandler = ProxyHelper.Http2Handler
             });
@@ -751,6 +752,7 @@ namespace Trading.Desktop.Forms
 
         public void TriggerNotification(string title, string description)
         {
+            ToastHelper.Notify(this, title, description);
         }
 
         private void MainForm_Load(object sender, EventArgs e)
@@ -998,9 +1000,9 @@ namespace Trading.Desktop.Forms
 
                                     switch (section.Mode)
                                     {
-                                        // In Enquiry mode a sell bid may only be entered for a
+                                        // In Sell mode a sell bid may only be entered for a
                                         // contract owned by one of this broker's clients.
-                                        case SectionMode.Enquiry:
+                                        case SectionMode.Sell:
                                             var currentContract =
                                                 _contracts.FirstOrDefault(x => x.EntityId == SelectedContractId);
                                             if (currentContract == null) break;
@@ -1019,10 +1021,10 @@ namespace Trading.Desktop.Forms
                                             }
 
                                             break;
-                                        // In Biddings mode a buy bid needs an existing sell bid on
+                                        // In Buy mode a buy bid needs an existing sell bid on
                                         // the selected contract, and the contract must be part of
                                         // the running section.
-                                        case SectionMode.Biddings:
+                                        case SectionMode.Buy:
 
                                             if (bids.Any(x => x.Direction == BidDirection.Sell))
                                             {
@@ -1214,6 +1216,7 @@ namespace Trading.Desktop.Forms
             else
             {
                 tradeFlowInfoControl = CreateTradeFlowInfoControl();
+                tradeFlowInfoControl.LoadData(this);
 
                 ShowFloatWindow(tradeFlowInfoControl, "Информативное табло", height: 140, width: 970);
             }
@@ -1251,7 +1254,7 @@ namespace Trading.Desktop.Forms
         {
             System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo
             {
-                FileName = "http://203.0.113.10:3000/channel/trading",
+                FileName = AppSettings.ChatUrl,
                 UseShellExecute = true
             });
         }
@@ -1259,11 +1262,11 @@ namespace Trading.Desktop.Forms
         private async void checkForUpdatesToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // In development no version check is made and the user is told the version is current.
-            // Otherwise the message appears only when CheckVersion returns true.
+            // Otherwise the message appears only when CheckVersion finds no newer version.
             var res = AppSettings.IsDevelopment;
             if (!res)
             {
-                res = await UpdaterHelper.CheckVersion(false);
+                res = !await UpdaterHelper.CheckVersion(false);
             }
 
             if (res)

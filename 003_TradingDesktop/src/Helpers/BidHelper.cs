@@ -44,10 +44,10 @@ namespace Trading.Desktop.Helpers
         /// </summary>
         private static void ValidateActiveSection(MainForm mainform, Common.Models.Trade.SectionModel activeSection)
         {
-            if (activeSection == null || activeSection.Status != SectionStatus.Active)
+            if (activeSection == null || activeSection.Status != SectionStatus.Run)
                 throw new InvalidOperationException("Секция не запущена!");
 
-            if (activeSection.Mode != SectionMode.Salesmen)
+            if (activeSection.Mode != SectionMode.Sell)
                 throw new InvalidOperationException("Секция активна не для продажа!");
 
             if (string.IsNullOrEmpty(mainform.TradingWSConnection.ConnectionId))
@@ -263,10 +263,9 @@ namespace Trading.Desktop.Helpers
                 {
                     if (response != null)
                     {
-                        // Results are matched on BidInfo.Id here, while HandleBidValidationResult
-                        // matches on BidInfo.RequestId.
+                        // Results are matched on BidInfo.RequestId, as in HandleBidValidationResult.
                         callbackInfo = subscriptionInfo.callbacks.Find(c => c.CallbackId == callbackId && c.Callback == validationCallback);
-                        cachedResults = ExtractMatching(subscriptionInfo.resultCache, r => r.BidInfo.Id == response.BidId).ToArray();
+                        cachedResults = ExtractMatching(subscriptionInfo.resultCache, r => r.BidInfo.RequestId == response.BidId).ToArray();
                         if (cachedResults.Length == 0)
                         {
                             if (callbackInfo == null)

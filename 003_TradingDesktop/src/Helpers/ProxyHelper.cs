@@ -42,7 +42,7 @@ namespace Trading.Desktop.Helpers
             try
             {
                 using var client = new WebClient {Proxy = DefaultProxy};
-                var result = client.DownloadString("https://exchange.example");
+                var result = client.DownloadString(Core.AppSettings.SiteUrl);
 
                 return !string.IsNullOrWhiteSpace(result);
             }

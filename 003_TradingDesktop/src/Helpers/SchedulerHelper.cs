@@ -7,7 +7,7 @@ namespace Trading.Desktop.Helpers
 {
     public static class SchedulerHelper
     {
-        private static readonly IScheduler _scheduler = StdSchedulerFactory.GetDefaultScheduler();
+        private static readonly IScheduler _scheduler = StdSchedulerFactory.GetDefaultScheduler().GetAwaiter().GetResult();
         private static readonly string _timeZone = System.TimeZone.CurrentTimeZone.StandardName;
 
         public static void Run()

@@ -26,7 +26,7 @@ namespace Trading.Desktop.Helpers
         {
             try
             {
-                var url = "https://spot.exchange.example/upload/client/updater.json";
+                var url = Core.AppSettings.UpdaterUrl;
                 using HttpClient client = new HttpClient(ProxyHelper.Http1Handler);
                 var response = await client.GetAsync(url);
                 var content = await response.Content.ReadAsStringAsync();
