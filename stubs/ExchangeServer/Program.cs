@@ -17,6 +17,7 @@ using ProtoBuf.Grpc.Server;
 using Trading.Common.Consts;
 using Trading.Common.Models;
 using Trading.Common.Models.Templates;
+using Trading.Grpc.Models.Request;
 
 namespace ExchangeServer;
 
@@ -113,6 +114,9 @@ public static class Program
             store.OperDay = r.Day.Date;
             await hub.Clients.All.SendAsync("oper-date", new OperationalDayModel { Day = r.Day.Date });
         });
+        // For clients without HTTP/2 (the desktop's tests under Mono): the receiver's ToBid over REST.
+        app.MapPost("/api/operator/bid", (BidRequestModel r, IHubContext<TradeHub> hub) => new BiddingService(store, hub).ToBid(r));
+        app.MapPost("/api/operator/version", (VersionRecord v) => store.Version = v);
 
         const string u = "/upload/client";
         app.MapGet(u + "/updater.json", (HttpRequest r) => new UpdaterFile($"{r.Scheme}://{r.Host}{u}/package.zip", $"{r.Scheme}://{r.Host}{u}/changelog.txt", store.Version.Version, store.Version.Mandatory));
