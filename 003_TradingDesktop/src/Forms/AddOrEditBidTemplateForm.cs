@@ -168,9 +168,9 @@ namespace Trading.Desktop.Forms
                 // contract's start price and lot as suggestions.
                 if (!_isEditMode)
                 {
-                    // Invariant culture keeps the decimal point regardless of the user's locale.
-                    nudPrice.Text = contract.StartPrice.ToString(CultureInfo.InvariantCulture);
-                    nudAmount.Text = contract.Lot.ToString();
+                    // Set as values: Mono's NumericUpDown drops the first text set from code.
+                    nudPrice.Value = contract.StartPrice;
+                    nudAmount.Value = contract.Lot;
                 }
             }
             catch { }

@@ -366,7 +366,7 @@ namespace Trading.Desktop.Forms
         private void btnAddTemplateGroup_Click(object sender, EventArgs e)
         {
             // Only one add-group panel can float at a time.
-            if (addBidTemplateGroupControl?.Visible == true)
+            if (addBidTemplateGroupControl?.Visible == true && !addBidTemplateGroupControl.IsDisposed)
                 return;
 
             CreateAddBidTemplateGroupControl();
