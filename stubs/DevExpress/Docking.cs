@@ -1,4 +1,4 @@
-// Stand-in for DevExpress XtraBars docking (DevExpress.XtraBars.Docking: DockManager, DockPanel and their event
+// Stand-in for DevExpress XtraBars docking (DevExpress.XtraBars.Docking: DockManager, DockPanel, FloatForm and their event
 // args; the DevExpress.XtraBars.Docking2010 namespaces the desktop imports), written from Trading.Desktop's callers
 // only: a panel docks into the manager's Form with System.Windows.Forms docking (a splitter beside side panels) or
 // floats in its own window; its caption bar floats/docks it and closes (hides) it.
@@ -84,6 +84,26 @@ namespace DevExpress.XtraBars.Docking
         void ISupportInitialize.EndInit() { }
     }
 
+    /// <summary>The window a floating panel sits in.</summary>
+    public class FloatForm : Form
+    {
+        /// <summary>
+        /// Under Mono a change on a shown form recreates its handle, and the user controls it hosts raise Load again
+        /// (Windows keeps them created): they wait outside the form meanwhile.
+        /// </summary>
+        public new bool ShowInTaskbar
+        {
+            get => base.ShowInTaskbar;
+            set
+            {
+                var hosted = Controls.Cast<Control>().ToArray();
+                Controls.Clear();
+                base.ShowInTaskbar = value;
+                Controls.AddRange(hosted);
+            }
+        }
+    }
+
     public class DockPanel : Panel
     {
         private const int CaptionHeight = 20;
@@ -91,7 +111,7 @@ namespace DevExpress.XtraBars.Docking
         private DockingStyle _dock = (DockingStyle)(-1);
         private DockingStyle _lastDocked = DockingStyle.Right;
         private DockVisibility _visibility = DockVisibility.Visible;
-        private Form _floatForm;
+        private FloatForm _floatForm;
         private Size _floatSize = new Size(300, 200);
         private Point _floatLocation = new Point(100, 100);
         internal Splitter Splitter;
@@ -113,7 +133,7 @@ namespace DevExpress.XtraBars.Docking
         public LayoutOrientation ChildPanelOrientation { get; set; }
 
         /// <summary>The window the panel floats in (null while docked).</summary>
-        public Form FloatForm => _floatForm;
+        public FloatForm FloatForm => _floatForm;
 
         public Size FloatSize { get => _floatSize; set { _floatSize = value; if (_floatForm != null) _floatForm.Size = value; } }
         public Point FloatLocation { get => _floatLocation; set { _floatLocation = value; if (_floatForm != null) _floatForm.Location = value; } }
@@ -152,7 +172,7 @@ namespace DevExpress.XtraBars.Docking
             {
                 Splitter?.Dispose();
                 Splitter = null;
-                _floatForm = new Form
+                _floatForm = new FloatForm
                 {
                     FormBorderStyle = FormBorderStyle.SizableToolWindow, ShowInTaskbar = false, StartPosition = FormStartPosition.Manual,
                     Text = Text, Size = _floatSize, Location = _floatLocation, Owner = _manager.Form?.FindForm()
