@@ -57,7 +57,9 @@ namespace Trading.Update
             {
                 try
                 {
-                    if (Process.GetProcessById(_primaryAppPid.Value).WaitForExit(10*1000))
+                    // Mono's WaitForExit returns at once for a process it did not start; HasExited is watched instead.
+                    var app = Process.GetProcessById(_primaryAppPid.Value);
+                    if (SpinWait.SpinUntil(() => app.HasExited, 10*1000))
                     {
                         _appProcessWaiter.Set();
                     }

@@ -70,6 +70,13 @@ namespace Trading.Desktop.Forms
             {
                 components.Dispose();
             }
+            // A window replaced at a new sign-in stops its hubs and the timer that restarts them.
+            if (disposing)
+            {
+                _timerCheckConnection.Dispose();
+                foreach (var connection in new[] { TradingWSConnection, timerConnection, _portalWSConnection, _relationWSConnection, _sessionWSConnection })
+                    connection?.DisposeAsync();
+            }
             base.Dispose(disposing);
         }
 
@@ -765,8 +772,9 @@ namespace Trading.Desktop.Forms
             versionLabel.Text = string.Format(versionLabel.Text, Application.ProductVersion);
 
             // The update notice can arrive on any thread, so the menu item is made visible through
-            // SafeInvoke.
+            // SafeInvoke. A version found before this form existed (the check at start) is shown at once.
             UpdaterHelper.NewVersionAppeared += (_, _) => UIHelper.SafeInvoke(this, () => newVersionMenuItem.Visible = true);
+            newVersionMenuItem.Visible = UpdaterHelper.NewVersion != null;
         }
 
         /// <summary>
@@ -910,7 +918,8 @@ namespace Trading.Desktop.Forms
 
         /// <summary>
         /// Session removal is started without waiting for it. The application exits on every close
-        /// reason except None.
+        /// reason except None, and ApplicationExitCall (the exit already under way: under Mono a second
+        /// Application.Exit raises this event again without end).
         /// </summary>
         private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
         {
@@ -920,7 +929,7 @@ namespace Trading.Desktop.Forms
 
                 await desktop.RemoveSession(Identity.UserEntity.Id);
             });
-            if (e.CloseReason != CloseReason.None)
+            if (e.CloseReason != CloseReason.None && e.CloseReason != CloseReason.ApplicationExitCall)
             {
                 Serilog.Log.Information($"Form '{Text}' closed");
                 Application.Exit();
@@ -1262,7 +1271,7 @@ namespace Trading.Desktop.Forms
         private async void checkForUpdatesToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // In development no version check is made and the user is told the version is current.
-            // Otherwise the message appears only when CheckVersion finds no newer version.
+            // Otherwise the message appears when CheckVersion finds no newer version; a newer one opens the updater window.
             var res = AppSettings.IsDevelopment;
             if (!res)
             {
@@ -1273,6 +1282,8 @@ namespace Trading.Desktop.Forms
             {
                 MessageBox.Show(@"Вы уже установили последнюю версию", @"Обновления", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
+            else
+                UpdaterHelper.ShowUpdateInfo(this);
         }
 
         private void windows_AllActiveContractsMenuItem_Click(object sender, EventArgs e)

@@ -37,7 +37,9 @@ namespace Trading.Desktop.Forms
         private void btnUpdate_Click(object sender, EventArgs e)
         {
             UpdaterHelper.DownloadAndUpdate();
-            Application.Exit();
+            // Under Mono a quit posted from a modal window ends only its own loop: the exit runs once this window has closed.
+            System.Threading.SynchronizationContext.Current.Post(_ => Application.Exit(), null);
+            Close();
         }
 
         private void btnClose_Click(object sender, EventArgs e)

@@ -11,7 +11,7 @@ namespace Trading.Desktop.Helpers
         {
             try
             {
-                _registryKey = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run", true);
+                _registryKey = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run");
             }
             catch
             {

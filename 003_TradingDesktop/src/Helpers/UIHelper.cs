@@ -93,6 +93,8 @@ namespace Trading.Desktop.Helpers
                         {
                             form.SafeInvoke(() =>
                             {
+                                // Under Mono a CenterScreen start position is applied after OnLoad and would move the form back.
+                                form.StartPosition = FormStartPosition.Manual;
                                 form.Size = new System.Drawing.Size(property.SizeW, property.SizeH);
                                 form.Location = new System.Drawing.Point(property.LocationX, property.LocationY);
                             });

@@ -18,6 +18,10 @@ namespace Trading.Desktop.Helpers
         {
             "Trading.Update.exe",
             "Trading.Update.exe.config",
+            // The updater reads its images through System.Resources.Extensions (with its System.Memory and Unsafe).
+            "System.Resources.Extensions.dll",
+            "System.Memory.dll",
+            "System.Runtime.CompilerServices.Unsafe.dll",
         };
 
         private static UpdaterMetadata _metadata = null;
