@@ -5,13 +5,10 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Net.Http;
 using System.Reflection;
-using System.Text;
 using System.Windows.Forms;
 using Microsoft.AspNetCore.SignalR.Client;
 using Microsoft.Win32;
-using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Trading.Desktop.Core;
 using Trading.Desktop.Forms;
@@ -23,7 +20,7 @@ namespace Trading.Desktop.Tests
 {
     /// <summary>Updates, options, about, the chat link, window bounds and signing in again, as the user reaches them.</summary>
     [Collection("stand-in")]
-    public class AppTests(StandIn standIn)
+    public class AppTests
     {
         private static void Click(object owner, string item) => StandIn.Field<ToolStripMenuItem>(owner, item).PerformClick();
 
@@ -50,8 +47,7 @@ namespace Trading.Desktop.Tests
             return value;
         }
 
-        private void SetVersion(string version, string changelog) => new HttpClient().PostAsync(standIn.Host + "/api/operator/version",
-            new StringContent(JsonConvert.SerializeObject(new { version, mandatory = false, changelog }), Encoding.UTF8, "application/json")).Wait();
+        private static void SetVersion(string version, string changelog) => StandIn.Call<string>("/api/operator/version", new { version, mandatory = false, changelog });
 
         [Fact]
         public void NewVersionFoundAtStartShowsItsMenuItemAndLeadsToUpdaterElseCheckSaysCurrent()
@@ -70,9 +66,8 @@ namespace Trading.Desktop.Tests
                 Assert.Contains("Шаблоны заявок", Modal(() => Click(main, "checkForUpdatesToolStripMenuItem"), notes, shown));
 
                 // The stand-in's version made this one: the check says so in a MessageBox, read by its caption.
-                var http = new HttpClient();
-                var seeded = (string)JObject.Parse(http.GetStringAsync(standIn.Host + "/upload/client/updater.json").Result)["version"];
-                var changelog = http.GetStringAsync(standIn.Host + "/upload/client/changelog.txt").Result;
+                var seeded = (string)JObject.Parse(StandIn.Call<string>("/upload/client/updater.json"))["version"];
+                var changelog = StandIn.Call<string>("/upload/client/changelog.txt");
                 try
                 {
                     SetVersion(version, changelog);
@@ -95,7 +90,7 @@ namespace Trading.Desktop.Tests
             var sh = Process.Start(new ProcessStartInfo("sh", "-c \"sleep 2 & echo $!\"") { UseShellExecute = false, RedirectStandardOutput = true });
             var app = Process.GetProcessById(int.Parse(sh.StandardOutput.ReadLine()));
             var target = NewDir();
-            using (var form = new UpdateForm(standIn.Host + "/upload/client/package.zip", target, app.Id, Path.Combine(NewDir(), "t"), "absent.exe"))
+            using (var form = new UpdateForm(StandIn.Host + "/upload/client/package.zip", target, app.Id, Path.Combine(NewDir(), "t"), "absent.exe"))
             {
                 form.Show();
                 var watch = Stopwatch.StartNew();

@@ -1,14 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Net.Http;
-using System.Text;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using DevExpress.XtraBars.Docking;
 using DevExpress.XtraGrid.Views.Grid;
-using Newtonsoft.Json;
-using ProtoBuf.Grpc;
 using SP.Common.Enums.Trades;
 using Trading.Common.Models.Bid;
 using Trading.Common.Models.Contract;
@@ -17,7 +13,6 @@ using Trading.Desktop.Forms;
 using Trading.Desktop.Models;
 using Trading.Grpc.Models.Request;
 using Trading.Grpc.Models.Response;
-using Trading.Grpc.Services;
 using Xunit;
 
 namespace Trading.Desktop.Tests
@@ -29,29 +24,6 @@ namespace Trading.Desktop.Tests
     [Collection("stand-in")]
     public class LiveTests
     {
-        private static readonly HttpClient Http = new HttpClient();
-        private static string _host;
-
-        public LiveTests(StandIn standIn) => _host = standIn.Host;
-
-        private static T Post<T>(string path, object body)
-        {
-            var answer = Http.PostAsync(_host + path, new StringContent(JsonConvert.SerializeObject(body), Encoding.UTF8, "application/json")).Result;
-            Assert.True(answer.IsSuccessStatusCode, path);
-            return JsonConvert.DeserializeObject<T>(answer.Content.ReadAsStringAsync().Result);
-        }
-
-        private static T Get<T>(string path) => JsonConvert.DeserializeObject<T>(Http.GetStringAsync(_host + path).Result);
-
-        private class RestBidding : IBiddingService
-        {
-            public Task<BidResponseModel> ToBid(BidRequestModel request, CallContext context = default) =>
-                Task.Run(() => Post<BidResponseModel>("/api/operator/bid", request));
-
-            public Task<Dictionary<string, BidResponseModel>> ToBidBulk(Dictionary<string, BidRequestModel> requests, CallContext context = default) =>
-                throw new NotSupportedException();
-        }
-
         private static MainForm SignIn(string user, LoginForm login = null)
         {
             login = login ?? new LoginForm();
@@ -61,7 +33,7 @@ namespace Trading.Desktop.Tests
             StandIn.Field<Button>(login, "btnLogin").PerformClick();
             Assert.True(StandIn.Pump(() => StandIn.Field<MainForm>(login, "_mainForm")?.Visible == true));
             var main = StandIn.Field<MainForm>(login, "_mainForm");
-            typeof(MainForm).GetProperty(nameof(MainForm.BiddingService)).SetValue(main, new RestBidding());
+            typeof(MainForm).GetProperty(nameof(MainForm.BiddingService)).SetValue(main, new StandIn.RestBidding());
             return main;
         }
 
@@ -86,18 +58,18 @@ namespace Trading.Desktop.Tests
         private static void Click(object owner, string item) => StandIn.Field<ToolStripMenuItem>(owner, item).PerformClick();
 
         private static void Command(CommandType command, SectionMode? mode = null) =>
-            Post<object>("/api/operator/trade-command", new { command = command.ToString(), sectionId = "1", mode = mode?.ToString() });
+            StandIn.Call<object>("/api/operator/trade-command", new { command = command.ToString(), sectionId = "1", mode = mode?.ToString() });
 
-        private static string Bid(BidDirection direction, decimal price, int amount) => Post<BidResponseModel>("/api/operator/bid", new BidRequestModel
+        private static string Bid(BidDirection direction, decimal price, int amount) => StandIn.Call<BidResponseModel>("/api/operator/bid", new BidRequestModel
         {
             TraderId = "13", BrokerId = "1", ClientId = "21", Contract = 103, Price = price, Amount = amount,
             Direction = direction, Type = direction == BidDirection.Buy ? BidType.Bid : BidType.Order
         }).BidId;
 
         private static void Cancel(string id, long contract = 103) =>
-            Post<object>("/api/operator/bid", new BidRequestModel { Uuid = id, TraderId = "13", Contract = contract, Status = BidStatus.Cancelled });
+            StandIn.Call<object>("/api/operator/bid", new BidRequestModel { Uuid = id, TraderId = "13", Contract = contract, Status = BidStatus.Cancelled });
 
-        private static List<BidResultModel> Bids() => Get<List<BidResultModel>>("/api/accessory/bids/my/13");
+        private static List<BidResultModel> Bids() => StandIn.Call<List<BidResultModel>>("/api/accessory/bids/my/13");
 
         private static GridView View(MainForm main) => StandIn.Field<GridView>(StandIn.Field<ContractControl>(main, "contractControl"), "vwContractList");
 
@@ -214,7 +186,7 @@ namespace Trading.Desktop.Tests
         public void BlockOrCancelledRelationIsShownAndClosesTheMainWindow(string user, string path, string caption)
         {
             var main = SignIn(user);
-            Post<object>(path, new { userId = main.Identity.CurrentUser.Id, message = "проверка" });
+            StandIn.Call<object>(path, new { userId = main.Identity.CurrentUser.Id, message = "проверка" });
             Form box = null;
             Assert.True(StandIn.Pump(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == caption)) != null));
             box.BeginInvoke(new Action(box.Close));
@@ -224,7 +196,7 @@ namespace Trading.Desktop.Tests
         [Fact]
         public void DesktopSessionIsAddedPolledAndRemovedOnLogOutAndExit()
         {
-            Func<DateTime?> session = () => Get<List<Dictionary<string, object>>>("/api/desktop/sessions")
+            Func<DateTime?> session = () => StandIn.Call<List<Dictionary<string, object>>>("/api/desktop/sessions")
                 .Where(s => (string)s["userToken"] == "13").Select(s => (DateTime?)s["systemDate"]).FirstOrDefault();
             var main = SignIn("trader4");
             var added = session();

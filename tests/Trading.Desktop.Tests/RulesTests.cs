@@ -2,14 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
-using System.Net.Http;
-using System.Text;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using DevExpress.XtraGrid.Views.Grid;
-using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using ProtoBuf.Grpc;
 using SP.Common.Enums.Trades;
 using Trading.Common.Models.Contract;
 using Trading.Desktop.Controls;
@@ -19,33 +15,14 @@ using Trading.Desktop.Helpers;
 using Trading.Desktop.Models;
 using Trading.Desktop.Services;
 using Trading.Grpc.Models.Request;
-using Trading.Grpc.Models.Response;
-using Trading.Grpc.Services;
 using Xunit;
 
 namespace Trading.Desktop.Tests
 {
     /// <summary>The rules the controls rest on, on data seeded for them (bids of contracts 104 and 105, trader3's templates).</summary>
     [Collection("stand-in")]
-    public class RulesTests(StandIn standIn)
+    public class RulesTests
     {
-        private string Call(string path, object body = null) => Task.Run(async () =>
-        {
-            using (var http = new HttpClient())
-                return await (await (body == null ? http.GetAsync(standIn.Host + path)
-                    : http.PostAsync(standIn.Host + path, new StringContent(JsonConvert.SerializeObject(body), Encoding.UTF8, "application/json")))).Content.ReadAsStringAsync();
-        }).Result;
-
-        /// <summary>Sends bids through the stand-in's REST door to ToBid: the desktop's gRPC channel needs WinHTTP.</summary>
-        private class RestBidding(RulesTests tests) : IBiddingService
-        {
-            public Task<BidResponseModel> ToBid(BidRequestModel request, CallContext context = default) =>
-                Task.Run(() => JsonConvert.DeserializeObject<BidResponseModel>(tests.Call("/api/operator/bid", request)));
-
-            public async Task<Dictionary<string, BidResponseModel>> ToBidBulk(Dictionary<string, BidRequestModel> requests, CallContext context = default) =>
-                (await Task.WhenAll(requests.Select(async r => (r.Key, await ToBid(r.Value))))).ToDictionary(r => r.Key, r => r.Item2);
-        }
-
         /// <summary>Shows the control as the program does and collects the colours its RowStyle handler gives each row.</summary>
         private static Dictionary<object, (int back, int fore)> Painted(MainForm main, Control control, string view, int rows)
         {
@@ -102,7 +79,7 @@ namespace Trading.Desktop.Tests
         {
             using (var main = MainWindowTests.Open("trader3", "pass3"))
             {
-                typeof(MainForm).GetProperty(nameof(MainForm.BiddingService)).SetValue(main, new RestBidding(this));
+                typeof(MainForm).GetProperty(nameof(MainForm.BiddingService)).SetValue(main, new StandIn.RestBidding());
                 main.Windows_SellBidsTemplateMenuItem_Click(null, EventArgs.Empty);
                 using (var form = StandIn.Field<SellBidsTemplateForm>(main, "_sellBidsTemplateForm"))
                 {
@@ -120,7 +97,7 @@ namespace Trading.Desktop.Tests
                     Assert.Contains("Количество и цена должны быть больше нуля", Of("604").Item2);
 
                     // Once the section stops, the send itself fails, and every template says why.
-                    Call("/api/operator/trade-command", new { command = "StopSection", sessionId = "1", sectionId = "1" });
+                    StandIn.Call<string>("/api/operator/trade-command", new { command = "StopSection", sessionId = "1", sectionId = "1" });
                     try
                     {
                         Assert.True(StandIn.Pump(() => main.GetActiveSectionOnSelling(101) == null));
@@ -129,10 +106,10 @@ namespace Trading.Desktop.Tests
                     }
                     finally
                     {
-                        Call("/api/operator/trade-command", new { command = "StartSection", sessionId = "1", sectionId = "1", mode = "Sell" });
+                        StandIn.Call<string>("/api/operator/trade-command", new { command = "StartSection", sessionId = "1", sectionId = "1", mode = "Sell" });
                         var accepted = Task.Run(() => new AccessoryService().GetMyBids("12")).Result.Where(b => b.ContractId == 101 && b.Status == BidStatus.Active);
                         foreach (var bid in accepted)
-                            Assert.True(new RestBidding(this).ToBid(new BidRequestModel { TraderId = "12", Uuid = bid.Id, Contract = 101, Status = BidStatus.Cancelled }).Result.Success);
+                            Assert.True(new StandIn.RestBidding().ToBid(new BidRequestModel { TraderId = "12", Uuid = bid.Id, Contract = 101, Status = BidStatus.Cancelled }).Result.Success);
                     }
                 }
             }
@@ -147,14 +124,14 @@ namespace Trading.Desktop.Tests
         public void CheckVersionOffersOnlyNewerVersions(string version, bool mandatory, bool mandatoryOnly, bool offered)
         {
             var url = AppSettings.UpdaterUrl;
-            var seeded = JObject.Parse(Call("/upload/client/updater.json"));
-            var changelog = Call("/upload/client/changelog.txt");
+            var seeded = JObject.Parse(StandIn.Call<string>("/upload/client/updater.json"));
+            var changelog = StandIn.Call<string>("/upload/client/changelog.txt");
             try
             {
                 if (version == null)
                     AppSettings.UpdaterUrl = "http://127.0.0.1:9/upload/client/updater.json";
                 else
-                    Call("/api/operator/version", new { version, mandatory, changelog });
+                    StandIn.Call<string>("/api/operator/version", new { version, mandatory, changelog });
                 var check = UpdaterHelper.CheckVersion(mandatoryOnly);
                 Assert.True(StandIn.Pump(() => check.IsCompleted));
                 Assert.Equal(offered, check.Result);
@@ -164,7 +141,7 @@ namespace Trading.Desktop.Tests
             finally
             {
                 AppSettings.UpdaterUrl = url;
-                Call("/api/operator/version", new { version = (string)seeded["version"], mandatory = (bool)seeded["mandatory"], changelog });
+                StandIn.Call<string>("/api/operator/version", new { version = (string)seeded["version"], mandatory = (bool)seeded["mandatory"], changelog });
             }
         }
     }

@@ -1,13 +1,22 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Text;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
+using Newtonsoft.Json;
+using ProtoBuf.Grpc;
 using Trading.Desktop.Core;
+using Trading.Grpc.Models.Request;
+using Trading.Grpc.Models.Response;
+using Trading.Grpc.Services;
 using Xunit;
 
 namespace Trading.Desktop.Tests
@@ -20,7 +29,7 @@ namespace Trading.Desktop.Tests
     {
         private readonly Process _server;
 
-        public string Host { get; }
+        public static string Host { get; private set; }
 
         public StandIn()
         {
@@ -82,6 +91,29 @@ namespace Trading.Desktop.Tests
                 Thread.Sleep(50);
             }
             return until();
+        }
+
+        /// <summary>Gets the path from the stand-in, or posts the body to it as JSON, and reads the answer as T.</summary>
+        public static T Call<T>(string path, object body = null) => Task.Run(async () =>
+        {
+            using (var http = new HttpClient())
+            using (var answer = await (body == null ? http.GetAsync(Host + path)
+                : http.PostAsync(Host + path, new StringContent(JsonConvert.SerializeObject(body), Encoding.UTF8, "application/json"))))
+            {
+                Assert.True(answer.IsSuccessStatusCode, path);
+                var text = await answer.Content.ReadAsStringAsync();
+                return typeof(T) == typeof(string) ? (T)(object)text : JsonConvert.DeserializeObject<T>(text);
+            }
+        }).Result;
+
+        /// <summary>Sends bids through the stand-in's REST door to its ToBid: the desktop's gRPC channel needs WinHTTP.</summary>
+        public class RestBidding : IBiddingService
+        {
+            public Task<BidResponseModel> ToBid(BidRequestModel request, CallContext context = default) =>
+                Task.Run(() => Call<BidResponseModel>("/api/operator/bid", request));
+
+            public async Task<Dictionary<string, BidResponseModel>> ToBidBulk(Dictionary<string, BidRequestModel> requests, CallContext context = default) =>
+                (await Task.WhenAll(requests.Select(async r => (r.Key, await ToBid(r.Value))))).ToDictionary(r => r.Key, r => r.Item2);
         }
 
         /// <summary>A designer field of a form or control, as the user sees it.</summary>
