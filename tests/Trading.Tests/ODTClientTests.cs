@@ -73,7 +73,7 @@ public class ODTClientTests : IAsyncLifetime
         Assert.True(condition());
     }
 
-    private static int FreePort()
+    internal static int FreePort()
     {
         var listener = new TcpListener(IPAddress.Loopback, 0);
         listener.Start();
