@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using DevExpress.XtraBars.Docking;
 using Trading.Desktop.Forms;
 using Trading.Desktop.Helpers;
 using Trading.Desktop.Services;
@@ -57,18 +56,6 @@ namespace Trading.Desktop.Controls
         private void btnCancel_Click(object sender, EventArgs e)
         {
             ClosePanel();
-        }
-
-        /// <summary>
-        /// The control sits in the container of a floating dock panel; closing the panel removes it.
-        /// </summary>
-        private void ClosePanel()
-        {
-            if (this.Parent?.Parent is DockPanel pnl)
-            {
-                pnl.Close();
-                pnl.Dispose();
-            }
         }
     }
 }

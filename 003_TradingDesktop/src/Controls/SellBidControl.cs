@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using DevExpress.XtraBars.Docking;
 using SP.Common.Enums.Trades;
 using Serilog;
 using Trading.Common;
@@ -149,18 +148,6 @@ namespace Trading.Desktop.Controls
         private void btnCancel_Click(object sender, EventArgs e)
         {
             ClosePanel();
-        }
-
-        /// <summary>
-        /// The control sits in the container of a floating dock panel; closing the panel removes it.
-        /// </summary>
-        private void ClosePanel()
-        {
-            if (this.Parent?.Parent is DockPanel pnl)
-            {
-                pnl.Close();
-                pnl.Dispose();
-            }
         }
     }
 }

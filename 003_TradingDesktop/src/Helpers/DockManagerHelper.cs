@@ -13,6 +13,18 @@ namespace Trading.Desktop.Helpers
     {
         public virtual Button AcceptButton { get; set; }
         public virtual Button CancelButton { get; set; }
+
+        /// <summary>
+        /// The control sits in the container of a floating dock panel; closing the panel removes it.
+        /// </summary>
+        protected void ClosePanel()
+        {
+            if (this.Parent?.Parent is DockPanel pnl)
+            {
+                pnl.Close();
+                pnl.Dispose();
+            }
+        }
     }
 
     public static class DockManagerHelper
