@@ -108,15 +108,15 @@ namespace Trading.Update
             else action();
         }
 
-        private void WebClient_DownloadProgressChanged(object sender, DownloadProgressChangedEventArgs e)
+        private void WebClient_DownloadProgressChanged(object sender, DownloadProgressChangedEventArgs e) => SafeInvoke(() =>
         {
             downloadPercentLabel.Text = $"{e.ProgressPercentage} %";
             downloadProgressBar.Value = e.ProgressPercentage;
             downloadPercentLabel.Update();
             downloadProgressBar.Update();
-        }
+        });
 
-        private void WebClient_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
+        private void WebClient_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e) => SafeInvoke(() =>
         {
             if (e.Error != null)
             {
@@ -135,7 +135,7 @@ namespace Trading.Update
                 downloadProgressBar.Value = 100;
                 _installWorker.RunWorkerAsync();
             }
-        }
+        });
 
         private void InstallWorker_DoWork(object sender, DoWorkEventArgs e)
         {
@@ -147,15 +147,15 @@ namespace Trading.Update
             IOHelper.CopyFiles(source, _targetDir, p => worker.ReportProgress(50 + p / 2));
         }
 
-        private void InstallWorker_ProgressChanged(object sender, ProgressChangedEventArgs e)
+        private void InstallWorker_ProgressChanged(object sender, ProgressChangedEventArgs e) => SafeInvoke(() =>
         {
             installPercentLabel.Text = $"{e.ProgressPercentage} %";
             installProgressBar.Value = e.ProgressPercentage;
             installPercentLabel.Update();
             installProgressBar.Update();
-        }
+        });
 
-        private void InstallWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        private void InstallWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) => SafeInvoke(() =>
         {
             if (e.Error != null)
             {
@@ -189,7 +189,7 @@ namespace Trading.Update
                     Close();
                 }
             }
-        }
+        });
 
         private void CleanUp()
         {
