@@ -7,6 +7,7 @@ using System.IO;
 using System.IO.Compression;
 using System.Text.Json;
 using System.Text.Json.Serialization;
+using Grpc.AspNetCore.Web;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.SignalR;
@@ -17,7 +18,6 @@ using ProtoBuf.Grpc.Server;
 using Trading.Common.Consts;
 using Trading.Common.Models;
 using Trading.Common.Models.Templates;
-using Trading.Grpc.Models.Request;
 
 namespace ExchangeServer;
 
@@ -47,6 +47,8 @@ public static class Program
         builder.Services.AddHostedService<Clock>();
         var app = builder.Build();
 
+        // gRPC-Web on the HTTP/1.1 endpoint, for the desktop under Mono (stubs/WinHttpHandler); HTTP/2 clients use the Grpc one.
+        app.UseGrpcWeb(new GrpcWebOptions { DefaultEnabled = true });
         app.MapGrpcService<BiddingService>();
         app.MapHub<TradeHub>("/hub/trade");
         app.MapHub<DesktopHub>("/hub/desktop");
@@ -114,8 +116,6 @@ public static class Program
             store.OperDay = r.Day.Date;
             await hub.Clients.All.SendAsync("oper-date", new OperationalDayModel { Day = r.Day.Date });
         });
-        // For clients without HTTP/2 (the desktop's tests under Mono): the receiver's ToBid over REST.
-        app.MapPost("/api/operator/bid", (BidRequestModel r, IHubContext<TradeHub> hub) => new BiddingService(store, hub).ToBid(r));
         app.MapPost("/api/operator/version", (VersionRecord v) => store.Version = v);
 
         const string u = "/upload/client";
