@@ -402,7 +402,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             bool newList = !ReferenceEquals(list, _list);
             if (newList) _selected.Clear();
             _list = list;
-            _grid?.Tip.SetToolTip(_grid, null);
+            _grid?.Tip.Hide(_grid);
+            _tip = null;
             Reload(newList);
         }
 
@@ -601,7 +602,9 @@ namespace DevExpress.XtraGrid.Views.Grid
             var tip = ButtonAt(h, col, cell, e.Location)?.ToolTip;
             if (tip == _tip) return;
             _tip = tip;
-            _grid.Tip.SetToolTip(_grid, string.IsNullOrEmpty(tip) ? null : tip);
+            // Shown at once: under Mono a tip set while the mouse is already over the control waits for the next entry.
+            if (string.IsNullOrEmpty(tip)) _grid.Tip.Hide(_grid);
+            else _grid.Tip.Show(tip, _grid, e.X + 12, e.Y + 20, 5000);
         }
 
         internal void KeyDown(KeyEventArgs e)
