@@ -12,18 +12,20 @@ using Trading.Desktop.Controls;
 using Trading.Desktop.Forms;
 using Trading.Desktop.Models;
 using Trading.Grpc.Models.Request;
-using Trading.Grpc.Models.Response;
 using Xunit;
 
 namespace Trading.Desktop.Tests
 {
     /// <summary>
     /// The desktop's live jobs as traders 4-6 (ids 13-15, no other test's). Trader 4's bids go on C-103 or are
-    /// cancelled; bids reach the stand-in's ToBid over REST (the desktop's gRPC channel needs WinHTTP).
+    /// cancelled; bids reach the stand-in's ToBid through the signed-in window's own gRPC channel.
     /// </summary>
     [Collection("stand-in")]
     public class LiveTests
     {
+        /// <summary>The signed-in window, whose own gRPC channel (LoadData) places and cancels the tests' bids.</summary>
+        private static MainForm _main;
+
         private static MainForm SignIn(string user, LoginForm login = null)
         {
             login = login ?? new LoginForm();
@@ -32,9 +34,7 @@ namespace Trading.Desktop.Tests
             StandIn.Field<TextBox>(login, "tbxPassword").Text = "pass" + user.Substring(6);
             StandIn.Field<Button>(login, "btnLogin").PerformClick();
             Assert.True(StandIn.Pump(() => StandIn.Field<MainForm>(login, "_mainForm")?.Visible == true));
-            var main = StandIn.Field<MainForm>(login, "_mainForm");
-            typeof(MainForm).GetProperty(nameof(MainForm.BiddingService)).SetValue(main, new StandIn.RestBidding());
-            return main;
+            return _main = StandIn.Field<MainForm>(login, "_mainForm");
         }
 
         /// <summary>Runs a job as trader 4, then puts section 1 back in sell mode and cancels trader 4's bids.</summary>
@@ -60,14 +60,14 @@ namespace Trading.Desktop.Tests
         private static void Command(CommandType command, SectionMode? mode = null) =>
             StandIn.Call<object>("/api/operator/trade-command", new { command = command.ToString(), sectionId = "1", mode = mode?.ToString() });
 
-        private static string Bid(BidDirection direction, decimal price, int amount) => StandIn.Call<BidResponseModel>("/api/operator/bid", new BidRequestModel
+        private static string Bid(BidDirection direction, decimal price, int amount) => Task.Run(() => _main.BiddingService.ToBid(new BidRequestModel
         {
             TraderId = "13", BrokerId = "1", ClientId = "21", Contract = 103, Price = price, Amount = amount,
             Direction = direction, Type = direction == BidDirection.Buy ? BidType.Bid : BidType.Order
-        }).BidId;
+        })).Result.BidId;
 
         private static void Cancel(string id, long contract = 103) =>
-            StandIn.Call<object>("/api/operator/bid", new BidRequestModel { Uuid = id, TraderId = "13", Contract = contract, Status = BidStatus.Cancelled });
+            Assert.True(Task.Run(() => _main.BiddingService.ToBid(new BidRequestModel { Uuid = id, TraderId = "13", Contract = contract, Status = BidStatus.Cancelled })).Result.Success);
 
         private static List<BidResultModel> Bids() => StandIn.Call<List<BidResultModel>>("/api/accessory/bids/my/13");
 
@@ -178,6 +178,27 @@ namespace Trading.Desktop.Tests
             BidResultModel sent = null;
             Assert.True(StandIn.Pump(() => (sent = Bids().FirstOrDefault(b => b.Price == 9)) != null && control.IsDisposed));
             Assert.Equal((BidDirection.Sell, 101L, 10, "20"), (sent.Direction, sent.ContractId, sent.Amount, sent.ClientId));
+        });
+
+        [Fact]
+        public void CancellingMyBidAsksThenSendsTheCancelAndReloadsMyBids() => AsTrader4(main =>
+        {
+            var id = Bid(BidDirection.Sell, 100, 10);
+            var control = StandIn.Field<MyBidsControl>(main, "myBidsControl");
+            Func<List<BidResultModel>> myBids = () => StandIn.Field<List<BidResultModel>>(control, "_bids");
+            Click(main, "обновитьToolStripMenuItem");
+            Assert.True(StandIn.Pump(() => myBids().Any(b => b.Id == id)));
+            StandIn.Field<GridView>(control, "vwMyBids").FocusedRowHandle = myBids().FindIndex(b => b.Id == id);
+
+            using (var yes = new Timer { Interval = 100 })
+            {
+                // Answers "Отменить заявку по контракту C-103?" with Yes.
+                yes.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList().ForEach(f => f.DialogResult = DialogResult.Yes);
+                yes.Start();
+                Click(main, "bids_RemoveBidMenuItem");
+                Assert.True(StandIn.Pump(() => myBids().Single(b => b.Id == id).Status == BidStatus.Cancelled));
+            }
+            Assert.Equal(BidStatus.Cancelled, Bids().Single(b => b.Id == id).Status);
         });
 
         [Theory]

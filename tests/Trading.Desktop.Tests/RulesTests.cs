@@ -79,7 +79,6 @@ namespace Trading.Desktop.Tests
         {
             using (var main = MainWindowTests.Open("trader3", "pass3"))
             {
-                typeof(MainForm).GetProperty(nameof(MainForm.BiddingService)).SetValue(main, new StandIn.RestBidding());
                 main.Windows_SellBidsTemplateMenuItem_Click(null, EventArgs.Empty);
                 using (var form = StandIn.Field<SellBidsTemplateForm>(main, "_sellBidsTemplateForm"))
                 {
@@ -109,7 +108,7 @@ namespace Trading.Desktop.Tests
                         StandIn.Call<string>("/api/operator/trade-command", new { command = "StartSection", sessionId = "1", sectionId = "1", mode = "Sell" });
                         var accepted = Task.Run(() => new AccessoryService().GetMyBids("12")).Result.Where(b => b.ContractId == 101 && b.Status == BidStatus.Active);
                         foreach (var bid in accepted)
-                            Assert.True(new StandIn.RestBidding().ToBid(new BidRequestModel { TraderId = "12", Uuid = bid.Id, Contract = 101, Status = BidStatus.Cancelled }).Result.Success);
+                            Assert.True(main.BiddingService.ToBid(new BidRequestModel { TraderId = "12", Uuid = bid.Id, Contract = 101, Status = BidStatus.Cancelled }).Result.Success);
                     }
                 }
             }

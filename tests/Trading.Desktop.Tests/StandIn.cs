@@ -1,8 +1,6 @@
 using System;
-using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
-using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Net.Sockets;
@@ -12,11 +10,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Newtonsoft.Json;
-using ProtoBuf.Grpc;
 using Trading.Desktop.Core;
-using Trading.Grpc.Models.Request;
-using Trading.Grpc.Models.Response;
-using Trading.Grpc.Services;
 using Xunit;
 
 namespace Trading.Desktop.Tests
@@ -42,8 +36,7 @@ namespace Trading.Desktop.Tests
                 Run("dotnet", $"build \"{project}\" -c Debug").WaitForExit();
 
             Host = $"http://127.0.0.1:{FreePort()}";
-            AppSettings.ReceiverHost = $"http://127.0.0.1:{FreePort()}";
-            _server = Run("dotnet", $"\"{dll}\" --Kestrel:Endpoints:Http:Url={Host} --Kestrel:Endpoints:Grpc:Url={AppSettings.ReceiverHost}");
+            _server = Run("dotnet", $"\"{dll}\" --Kestrel:Endpoints:Http:Url={Host} --Kestrel:Endpoints:Grpc:Url=http://127.0.0.1:{FreePort()}");
             using (var client = new HttpClient())
                 for (var i = 0; i < 100; i++)
                 {
@@ -55,7 +48,7 @@ namespace Trading.Desktop.Tests
                     Thread.Sleep(200);
                 }
 
-            AppSettings.PortalHost = AppSettings.SiteUrl = AppSettings.BalancerHost = AppSettings.MembershipHost =
+            AppSettings.PortalHost = AppSettings.ReceiverHost = AppSettings.SiteUrl = AppSettings.BalancerHost = AppSettings.MembershipHost =
                 AppSettings.TradeHost = AppSettings.AccessoryHost = Host;
             AppSettings.UpdaterUrl = Host + "/upload/client/updater.json";
         }
@@ -105,16 +98,6 @@ namespace Trading.Desktop.Tests
                 return typeof(T) == typeof(string) ? (T)(object)text : JsonConvert.DeserializeObject<T>(text);
             }
         }).Result;
-
-        /// <summary>Sends bids through the stand-in's REST door to its ToBid: the desktop's gRPC channel needs WinHTTP.</summary>
-        public class RestBidding : IBiddingService
-        {
-            public Task<BidResponseModel> ToBid(BidRequestModel request, CallContext context = default) =>
-                Task.Run(() => Call<BidResponseModel>("/api/operator/bid", request));
-
-            public async Task<Dictionary<string, BidResponseModel>> ToBidBulk(Dictionary<string, BidRequestModel> requests, CallContext context = default) =>
-                (await Task.WhenAll(requests.Select(async r => (r.Key, await ToBid(r.Value))))).ToDictionary(r => r.Key, r => r.Item2);
-        }
 
         /// <summary>A designer field of a form or control, as the user sees it.</summary>
         public static T Field<T>(object owner, string name) =>

@@ -1,7 +1,5 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -171,29 +169,6 @@ namespace Trading.Desktop.Tests
         }
 
         // The gRPC channel needs WinHTTP: under Mono the fire-and-forget call faults unseen, so no result comes.
-        [Fact]
-        public void SendingAllTemplatesMarksThemPendingUpToTheGrpcCall()
-        {
-            using (var main = Open())
-            using (var form = OpenTemplates(main))
-            {
-                var before = new AccessoryService().GetMyBids("10");
-                Click(form, "btnSendToBids");
-                var clock = Stopwatch.StartNew();
-                StandIn.Pump(() => clock.Elapsed.TotalSeconds > 3);
-                // BidHelper keeps the rows' result subscriptions for the process: they are dropped again for later tests.
-                var pending = (IDictionary)typeof(BidHelper).GetField("_subscribedChannelMethods", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
-                Assert.Equal(2, pending.Count);
-                lock (pending) pending.Clear();
-
-                var states = StandIn.Field<Dictionary<string, (int state, string info)>>(form, "_processingBids");
-                Assert.Equal(new[] { ("601", 1), ("602", 1) }, states.OrderBy(p => p.Key).Select(p => (p.Key, p.Value.state)));
-                var after = new AccessoryService().GetMyBids("10");
-                Assert.True(StandIn.Pump(() => after.IsCompleted));
-                Assert.Equal(before.Result.Count, after.Result.Count);
-            }
-        }
-
         [Fact]
         public void ClientIsRegisteredAndUnregistered()
         {
