@@ -159,11 +159,25 @@ namespace Trading.Desktop.Tests
                 Assert.Equal(expected, ImExHelper.LoadSellBidTemplates(file).Select(t => (t.ClientId, t.ContractId, t.Price, t.Amount)));
 
                 AddGroup(form, "tc-import");
+                var invalid = Path.ChangeExtension(Path.GetTempFileName(), ".xlsx");
+                File.WriteAllText(invalid, "not a spreadsheet");
+                string error = null;
+                WhenShown(f => f.GetType().DeclaringType == typeof(MessageBox), f => { error = f.Text; f.DialogResult = DialogResult.OK; });
+                Answer(DialogResult.OK, invalid);
+                Click(form, "btnUploadFromExcel");
+                Assert.True(StandIn.Pump(() => error != null));
+                Assert.Equal("Ошибка", error);
+                File.Delete(invalid);
+
                 Answer(DialogResult.OK, file);
                 Click(form, "btnUploadFromExcel");
                 Assert.True(StandIn.Pump(() => Templates(form).Count == 2));
                 Assert.Equal(expected, Templates(form).Select(t => (t.ClientId, t.ContractId, t.Price, t.Amount)));
                 DeleteGroup(form, "tc-import", 2);
+                // The group focused after the deletion keeps its own templates.
+                var watch = System.Diagnostics.Stopwatch.StartNew();
+                StandIn.Pump(() => watch.ElapsedMilliseconds > 1000);
+                Assert.Equal(new[] { "601", "602" }, Templates(form).Select(t => t.Id));
             }
             File.Delete(file);
         }

@@ -78,8 +78,9 @@ namespace Trading.Desktop.Forms
                 {
                     RegisterTask.Wait();
                     await FillTemplateGroupGrid();
-                    // The template list is reloaded for the deleted group's Id.
-                    await FillBidTemplateGrid(long.Parse(bidTemplateGroupId));
+                    // The template list is reloaded for the group focused after the deletion, or
+                    // emptied by the deleted group's Id when none is left.
+                    await FillBidTemplateGrid(gridViewTemplateGroups.GetFocusedRow() is BidTemplateGroupModel focusedGroup ? focusedGroup.EntityId : long.Parse(bidTemplateGroupId));
                 }
                 catch (Exception ex)
                 {
@@ -269,9 +270,12 @@ namespace Trading.Desktop.Forms
                                 {
                                     Action? a = (delegate
                                     {
-                                        // The row handle is recomputed from the source index
-                                        // captured at click time.
-                                        SetPutUpState(callbackid, 0, result, null, gridViewBidTemplates.GetRowHandle(focusedSourceIndex));
+                                        // The row is looked up by the template Id, as the list may
+                                        // have been reloaded since the click.
+                                        if (TryFindTempalteRowHandle(callbackid, out int rowHandle))
+                                        {
+                                            SetPutUpState(callbackid, 0, result, null, rowHandle);
+                                        }
                                     });
 
                                     UIHelper.SafeInvoke(this, a);
@@ -290,7 +294,10 @@ namespace Trading.Desktop.Forms
                             {
                                 Action? a = (delegate 
                                 {
-                                    SetPutUpState(bidModel.Id, 0, null, ex, gridViewBidTemplates.GetRowHandle(focusedSourceIndex));
+                                    if (TryFindTempalteRowHandle(bidModel.Id, out int rowHandle))
+                                    {
+                                        SetPutUpState(bidModel.Id, 0, null, ex, rowHandle);
+                                    }
                                 });
                                 
                                 UIHelper.SafeInvoke(this, a);
@@ -444,17 +451,24 @@ namespace Trading.Desktop.Forms
                 {
                     if (gridViewTemplateGroups.GetFocusedRow() is BidTemplateGroupModel selectedGroup)
                     {
-                        // Rows are added one by one, in file order, each into the focused group.
-                        // If one fails, the rows before it are already saved and the grid is not
-                        // reloaded.
-                        foreach (BidTemplateModel item in ImExHelper.LoadSellBidTemplates(dlg.FileName))
+                        try
                         {
-                            item.TemplateId = selectedGroup.EntityId;
+                            // Rows are added one by one, in file order, each into the focused group.
+                            // If one fails, the rows before it are already saved, the grid is not
+                            // reloaded and the error is shown.
+                            foreach (BidTemplateModel item in ImExHelper.LoadSellBidTemplates(dlg.FileName))
+                            {
+                                item.TemplateId = selectedGroup.EntityId;
 
-                            await _mainForm.AccessoryService.AddBidTemplate(item);
+                                await _mainForm.AccessoryService.AddBidTemplate(item);
+                            }
+
+                            await FillBidTemplateGrid(selectedGroup.EntityId);
                         }
-
-                        await FillBidTemplateGrid(selectedGroup.EntityId);
+                        catch (Exception ex)
+                        {
+                            MessageBox.Show(ex.InnerException?.Message ?? ex.Message, "Ошибка");
+                        }
                     }
                     else
                     {
@@ -474,11 +488,12 @@ namespace Trading.Desktop.Forms
 
             if (templatesToSend.Count == 0)
             {
-                for (int rowIndex = 0; rowIndex < gridViewBidTemplates.RowCount; rowIndex++)
+                for (int rowHandle = 0; rowHandle < gridViewBidTemplates.RowCount; rowHandle++)
                 {
-                    int rowHandle = gridViewBidTemplates.GetRowHandle(rowIndex);
-
-                    templatesToSend.Add((Model: (BidResultModel)gridViewBidTemplates.GetRow(rowHandle), RowHandle: rowHandle));
+                    // Data rows have the handles 0, 1, ... in view order; past them (when grouped)
+                    // there is no template.
+                    if (gridViewBidTemplates.GetRow(rowHandle) is BidResultModel model)
+                        templatesToSend.Add((Model: model, RowHandle: rowHandle));
                 }
             }
 
