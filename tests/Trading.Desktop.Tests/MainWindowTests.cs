@@ -37,6 +37,9 @@ namespace Trading.Desktop.Tests
                 var contracts = StandIn.Field<ContractControl>(main, "contractControl");
                 Assert.True(StandIn.Pump(() => Data(contracts, "cntlContractList") != null));
                 Assert.Equal(new[] { "C-101", "C-102" }, ((IEnumerable<ContractModel>)Data(contracts, "cntlContractList")).Select(c => c.Number));
+                main.SelectedContractId = 102;
+                Assert.Equal(102, main.SelectedContractId);
+                Assert.Equal(new[] { 101L, 102L }, ((IEnumerable<ContractModel>)Data(contracts, "cntlContractList")).Select(c => c.EntityId));
 
                 var bids = (List<BidResultModel>)Data(StandIn.Field<MyBidsControl>(main, "myBidsControl"), "cntlMyBids");
                 Assert.Contains(bids, b => b.Id == "702" && b.ContractNumber == "C-101");

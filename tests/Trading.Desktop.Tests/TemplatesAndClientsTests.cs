@@ -229,9 +229,12 @@ namespace Trading.Desktop.Tests
             {
                 Func<Form, bool> bidList = w => w.Visible && w.Text == "Стакан";
                 List<ContractModel> listed = null;
+                long selected = 0;
                 WhenShown(f => f is AllActiveContractsForm, f =>
                 {
                     listed = Rows<ContractModel>(f, "cntlContractList");
+                    ((AllActiveContractsForm)f).SelectedEntityId = 103;
+                    selected = ((AllActiveContractsForm)f).SelectedEntityId;
                     StandIn.Field<GridView>(f, "vwContractList").FocusedRowHandle = 1;
                     StandIn.Field<ToolStripMenuItem>(f, "bidListToolStripMenuItem").PerformClick();
                     StandIn.Pump(() => Application.OpenForms.Cast<Form>().Any(bidList));
@@ -240,6 +243,8 @@ namespace Trading.Desktop.Tests
                 StandIn.Field<ToolStripMenuItem>(main, "windows_AllActiveContractsMenuItem").PerformClick();
 
                 Assert.Equal(new[] { "C-101", "C-102", "C-103" }, listed.Select(c => c.Number));
+                Assert.Equal(103, selected);
+                Assert.Equal(new[] { 101L, 102L, 103L }, listed.Select(c => c.EntityId));
                 var window = Application.OpenForms.Cast<Form>().Single(bidList);
                 Assert.Equal(102, All(window).OfType<BidListControl>().Single().TabIndex);
                 Assert.Contains(Application.OpenForms.Cast<Form>(), w => w.GetType().Name == "ToastWindow" && All(w).Any(l => l.Text == "Стакан"));

@@ -62,7 +62,13 @@ namespace Trading.Desktop.Controls
                 _selectedContractId = value;
                 if (vwContractList.DataSource != null)
                 {
-                    vwContractList.SetFocusedRowCellValue("EntityId", value);
+                    for (var rowHandle = 0; rowHandle < vwContractList.RowCount; rowHandle++)
+                    {
+                        if ((vwContractList.GetRow(rowHandle) as ContractModel)?.EntityId == value)
+                        {
+                            vwContractList.FocusedRowHandle = rowHandle;
+                        }
+                    }
                 }
             }
         }

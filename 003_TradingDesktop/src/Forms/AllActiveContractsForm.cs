@@ -62,9 +62,14 @@ namespace Trading.Desktop.Forms
                 _selectedContractId = value;
                 if (vwContractList.DataSource != null)
                 {
-                    // This writes EntityId into the focused row's cell rather than moving focus to
-                    // that contract.
-                    vwContractList.SetFocusedRowCellValue("EntityId", value);
+                    // Focus moves to the row of that contract; an unlisted id leaves it where it is.
+                    for (var rowHandle = 0; rowHandle < vwContractList.RowCount; rowHandle++)
+                    {
+                        if ((vwContractList.GetRow(rowHandle) as ContractModel)?.EntityId == value)
+                        {
+                            vwContractList.FocusedRowHandle = rowHandle;
+                        }
+                    }
                 }
             }
         }
