@@ -13,6 +13,7 @@ using Newtonsoft.Json.Linq;
 using Trading.Desktop.Core;
 using Trading.Desktop.Forms;
 using Trading.Desktop.Helpers;
+using Trading.Desktop.Jobs;
 using Trading.Update;
 using Xunit;
 
@@ -104,6 +105,23 @@ namespace Trading.Desktop.Tests
                 Assert.True(File.Exists(Path.Combine(target, "Trading.Desktop.exe")));
             }
             Directory.Delete(target, true);
+        }
+
+        [Fact]
+        public void UpdateAfterTheUpdateJobFailedToReachTheMetadataDoesNotThrow()
+        {
+            var url = AppSettings.UpdaterUrl;
+            try
+            {
+                AppSettings.UpdaterUrl = "http://127.0.0.1:9/upload/client/updater.json";
+                var check = new UpdaterJob().Execute(null);
+                Assert.True(StandIn.Pump(() => check.IsCompleted));
+                UpdaterHelper.DownloadAndUpdate();
+            }
+            finally
+            {
+                AppSettings.UpdaterUrl = url;
+            }
         }
 
         private static void Options(string language, bool startup)

@@ -71,7 +71,9 @@ namespace Trading.Desktop.Helpers
             }
             catch (Exception)
             {
-                Process.Start(new ProcessStartInfo(_metadata.Url) {UseShellExecute = true});
+                // Without metadata (its last load failed) there is no package address to open.
+                if (_metadata != null)
+                    Process.Start(new ProcessStartInfo(_metadata.Url) {UseShellExecute = true});
             }
         }
 
