@@ -157,12 +157,12 @@ namespace Trading.Desktop.Forms
                 if (contract == null) return;
                 if (_allClientList == null) return;
 
-                // If the contract's user is not among the trader's clients, client is null and the
-                // next line throws; the empty catch then leaves the fields partly updated.
+                // If the contract's user is not among the trader's clients, client is null and no
+                // client is selected, so the template cannot be saved for another client.
                 var client = _allClientList.FirstOrDefault(a => a.EntityId == contract.UserId);
 
                 _contractId = contract.EntityId;
-                cbxClient.SelectedValue = client.EntityId;
+                cbxClient.SelectedItem = client;
                 tbxContractNo.Text = contract.Number;
                 // In edit mode the saved price and amount are kept; only a new template takes the
                 // contract's start price and lot as suggestions.
