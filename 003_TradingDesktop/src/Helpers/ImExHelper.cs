@@ -10,7 +10,7 @@ namespace Trading.Desktop.Helpers
         public static void SaveSellBidTemplates(string fileName, IEnumerable<BidTemplateModel> templates)
         {
             using var fileStream = File.Open(fileName, FileMode.Create, FileAccess.ReadWrite);
-            var package = new OfficeOpenXml.ExcelPackage(fileStream);
+            using var package = new OfficeOpenXml.ExcelPackage(fileStream);
 
             var worksheet = package.Workbook.Worksheets.Add("Bid Templates");
 
@@ -30,7 +30,7 @@ namespace Trading.Desktop.Helpers
         public static IEnumerable<BidTemplateModel> LoadSellBidTemplates(string fileName)
         {
             using var fileStream = File.OpenRead(fileName);
-            var package = new OfficeOpenXml.ExcelPackage(fileStream);
+            using var package = new OfficeOpenXml.ExcelPackage(fileStream);
             var worksheet = package.Workbook.Worksheets["Bid Templates"];
             var templates = new List<BidTemplateModel>();
 
