@@ -71,6 +71,8 @@ namespace Trading.Update
                 }
                 catch
                 {
+                    // no process id given, or the process cannot be watched
+                    _appProcessWaiter.Set();
                 }
             });
 

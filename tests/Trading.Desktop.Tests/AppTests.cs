@@ -124,6 +124,21 @@ namespace Trading.Desktop.Tests
             }
         }
 
+        [Fact]
+        public void UpdaterStartedWithoutAnAppInstallsThePackage()
+        {
+            var target = NewDir();
+            using (var form = new UpdateForm(StandIn.Host + "/upload/client/package.zip", target, null, Path.Combine(NewDir(), "t"), "absent.exe"))
+            {
+                form.Show();
+                var watch = Stopwatch.StartNew();
+                // Nothing to wait for: done well before the updater's 10 s wait would ask for a manual download.
+                Assert.True(StandIn.Pump(() => form.IsDisposed || watch.ElapsedMilliseconds > 9000) && form.IsDisposed);
+                Assert.True(File.Exists(Path.Combine(target, "Trading.Desktop.exe")));
+            }
+            Directory.Delete(target, true);
+        }
+
         private static void Options(string language, bool startup)
         {
             using (var form = new OptionsForm())
