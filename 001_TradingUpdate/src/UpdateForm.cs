@@ -120,7 +120,8 @@ namespace Trading.Update
 
         private void WebClient_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e) => SafeInvoke(() =>
         {
-            if (e.Error != null)
+            // a cancelled download also carries an error (the request was canceled)
+            if (e.Error != null && !e.Cancelled)
             {
                 downloadPercentLabel.Text = "failed";
                 downloadPercentLabel.ForeColor = System.Drawing.Color.Red;
@@ -146,6 +147,13 @@ namespace Trading.Update
             var source = Path.Combine(_tempPath.FullName, Path.GetFileNameWithoutExtension(_packageFileName));
 
             IOHelper.ExtractToDirectory(_packageFile, source, p => worker.ReportProgress(p / 2));
+
+            if (worker.CancellationPending)
+            {
+                e.Cancel = true;
+                return;
+            }
+
             IOHelper.CopyFiles(source, _targetDir, p => worker.ReportProgress(50 + p / 2));
         }
 
@@ -207,6 +215,10 @@ namespace Trading.Update
             if (_installWorker.IsBusy)
             {
                 _installWorker.CancelAsync();
+            }
+            else if (_webClient.IsBusy)
+            {
+                _webClient.CancelAsync();
             }
             else
             {
