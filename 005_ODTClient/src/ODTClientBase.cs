@@ -75,9 +75,11 @@ public class ODTClientBase(string ODTHost)
 			}
 			OperDay = operDay;
 		});
-		// Closed fires once automatic reconnect gives up; waiting 2 seconds and starting again
-		// keeps the link alive, but a failed restart here is only logged and is not retried.
-		operDayConnection.Closed += async (error) =>
+		// Closed fires once automatic reconnect gives up, and a failed first start (for which Closed
+		// never fires) takes the same path; waiting 2 seconds and starting again keeps the link
+		// alive, and a failed restart is logged and tried again.
+		Func<Exception?, Task> operDayRestart = null!;
+		operDayRestart = async (error) =>
 		{
 			await Task.Delay(2000);
 			try
@@ -89,9 +91,11 @@ public class ODTClientBase(string ODTHost)
 			{
 
 				onLogging("Create operational day hub connection " + exp.Message);
+				_ = operDayRestart(exp);
 			}
 		};
-		timeConnection.Closed += async (error) =>
+		Func<Exception?, Task> timeRestart = null!;
+		timeRestart = async (error) =>
 		{
 			await Task.Delay(2000);
 			try
@@ -102,11 +106,14 @@ public class ODTClientBase(string ODTHost)
 			catch (Exception exp)
 			{
 				onLogging("Create time hub connection " + exp.Message);
+				_ = timeRestart(exp);
 			}
 		};
+		operDayConnection.Closed += operDayRestart;
+		timeConnection.Closed += timeRestart;
 
-		// Each hub starts in its own try so a failure on one is logged and still lets the other
-		// start.
+		// Each hub starts in its own try so a failure on one is logged, then retried, and still lets
+		// the other start.
 		try
 		{
 			await operDayConnection.StartAsync();
@@ -115,6 +122,7 @@ public class ODTClientBase(string ODTHost)
 		catch (Exception ex)
 		{
 			onLogging("Create operational day hub connection" + ex.Message);
+			_ = operDayRestart(ex);
 		}
 		try
 		{
@@ -124,6 +132,7 @@ public class ODTClientBase(string ODTHost)
 		catch (Exception ex)
 		{
 			onLogging("Create time hub connection" + ex.Message);
+			_ = timeRestart(ex);
 		}
 
 	}

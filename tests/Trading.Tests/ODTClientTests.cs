@@ -60,6 +60,18 @@ public class ODTClientTests : IAsyncLifetime
         Assert.Equal(DateTime.Today, service.PreviouseOperDay.Day);
     }
 
+    [Fact]
+    public async Task ClientStartedWhileTheHubIsDownGetsDayAndTimeOnceItIsUp()
+    {
+        var host = $"http://127.0.0.1:{FreePort()}";
+        var client = new ODTClientBase(host);
+        await client.SubscribeAsync(_ => { });
+
+        await using var server = ExchangeServer.Program.Build([$"--Kestrel:Endpoints:Http:Url={host}", $"--Kestrel:Endpoints:Grpc:Url=http://127.0.0.1:{FreePort()}"]);
+        await server.StartAsync();
+        await WaitFor(() => client.OperDay != null && client.TimeNow != default);
+    }
+
     private async Task SetOperDay(DateTime day)
     {
         using var http = new HttpClient();
