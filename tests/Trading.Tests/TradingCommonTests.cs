@@ -97,6 +97,13 @@ public class TradeModelTests
 public class JsonTimeSpanConverterTests
 {
     [Fact]
+    public void ClearingScheduleKeepsItsSections()
+    {
+        var json = JsonSerializer.Serialize(new ClearingScheduleModel { Sections = { "a", "b" } });
+        Assert.Equal(new[] { "a", "b" }, JsonSerializer.Deserialize<ClearingScheduleModel>(json).Sections);
+    }
+
+    [Fact]
     public void SessionTimesRoundTripAsConstantFormatText()
     {
         var session = new SessionModel { StartTime = new TimeSpan(9, 30, 0), EndTime = new TimeSpan(1, 2, 0, 0), PutupDuration = TimeSpan.FromMinutes(15) };

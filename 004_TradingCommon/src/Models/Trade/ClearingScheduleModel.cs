@@ -17,9 +17,9 @@ namespace Trading.Common.Models.Trade
         public TimeSpan StartTime { get; set; }
         public ProcessStatus Status { get; set; }
         /// <summary>
-        /// A public field, not a property, so serializers that read only properties may leave it
-        /// out.
+        /// A public field, not a property; JsonInclude has System.Text.Json (de)serialize it too.
         /// </summary>
+        [JsonInclude]
         public List<string> Sections = new List<string>();
         public string SessionId { get; set; }
         public string TradeId { get; set; }
