@@ -81,9 +81,11 @@ public class ODTClientBaseService(string ODTHost) : BackgroundService
 			PreviouseOperDay = OperDay;
 			OperDay = operDay;
 		});
-		// Runs after automatic reconnect has given up; it waits 2 seconds and tries once more, and
-		// a failure is only logged.
-		operDayConnection.Closed += async (error) =>
+		// Runs after automatic reconnect has given up, and after a failed first start (for which
+		// Closed never fires); it waits 2 seconds and starts again, and a failure is logged and
+		// tried again.
+		Func<Exception?, Task> operDayRestart = null!;
+		operDayRestart = async (error) =>
 		{
 			await Task.Delay(2000);
 			try
@@ -95,9 +97,11 @@ public class ODTClientBaseService(string ODTHost) : BackgroundService
 			{
 
 				onLogging("Create operational day hub connection " + exp.Message);
+				_ = operDayRestart(exp);
 			}
 		};
-		timeConnection.Closed += async (error) =>
+		Func<Exception?, Task> timeRestart = null!;
+		timeRestart = async (error) =>
 		{
 			await Task.Delay(2000);
 			try
@@ -108,8 +112,11 @@ public class ODTClientBaseService(string ODTHost) : BackgroundService
 			catch (Exception exp)
 			{
 				onLogging("Create time hub connection " + exp.Message);
+				_ = timeRestart(exp);
 			}
 		};
+		operDayConnection.Closed += operDayRestart;
+		timeConnection.Closed += timeRestart;
 
 		try
 		{
@@ -119,6 +126,7 @@ public class ODTClientBaseService(string ODTHost) : BackgroundService
 		catch (Exception ex)
 		{
 			onLogging("Create operational day hub connection" + ex.Message);
+			_ = operDayRestart(ex);
 		}
 		try
 		{
@@ -128,6 +136,7 @@ public class ODTClientBaseService(string ODTHost) : BackgroundService
 		catch (Exception ex)
 		{
 			onLogging("Create time hub connection" + ex.Message);
+			_ = timeRestart(ex);
 		}
 	}
     /// <summary>

@@ -66,10 +66,13 @@ public class ODTClientTests : IAsyncLifetime
         var host = $"http://127.0.0.1:{FreePort()}";
         var client = new ODTClientBase(host);
         await client.SubscribeAsync(_ => { });
+        var service = new ODTClientBaseService(host);
+        await service.SubscribeAsync(_ => { });
 
         await using var server = ExchangeServer.Program.Build([$"--Kestrel:Endpoints:Http:Url={host}", $"--Kestrel:Endpoints:Grpc:Url=http://127.0.0.1:{FreePort()}"]);
         await server.StartAsync();
         await WaitFor(() => client.OperDay != null && client.TimeNow != default);
+        await WaitFor(() => service.OperDay != null && service.TimeNow != default);
     }
 
     private async Task SetOperDay(DateTime day)
