@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
@@ -51,11 +52,29 @@ namespace Trading.Desktop.Tests
                 Assert.Equal("Секция 1", StandIn.Field<Control>(board, "lblSectionName").Text);
                 Assert.Equal("Режим покупки", StandIn.Field<Control>(board, "lblTradeFlowMessage").Text);
 
+                // A put-up window opening after the section countdown has run is titled as such again.
+                var title = StandIn.Field<Control>(board, "lblPutupTitle");
+                Assert.True(StandIn.Pump(() => title.Text == "Остаток времени секции:"));
+                main.TradeSettings.Sessions.Single(s => s.Name == "Основная сессия").PutupDuration = TimeSpan.FromDays(1);
+                Assert.True(StandIn.Pump(() => StandIn.Field<Control>(board, "lblTradeFlowMessage").Text == "Режим выставления"));
+                Assert.Equal("Время выставления:", title.Text);
+
                 var clock = StandIn.Field<ToolStripItem>(main, "timerLabel");
                 Assert.True(StandIn.Pump(() => Regex.IsMatch(clock.Text, @"^\d\d:\d\d:\d\d\.\d{3}$")));
                 var first = clock.Text;
                 Assert.True(StandIn.Pump(() => clock.Text != first));
                 Assert.NotEqual(0, main.TradeFlowTicks);
+            }
+        }
+
+        [Fact]
+        public void InfoBoardWaitsForItsWindow()
+        {
+            using (var board = new TradeFlowInfoControl())
+            {
+                // Not yet given its window, the board waits without failing.
+                var later = DateTime.Now.AddSeconds(1.5);
+                Assert.True(StandIn.Pump(() => DateTime.Now > later));
             }
         }
     }

@@ -33,10 +33,9 @@ namespace Trading.Desktop.Controls
         private MainForm _mainForm;
 
         /// <summary>
-        /// Enabled = true starts ticking at construction; _timer_Tick dereferences _mainForm, so
-        /// every creator calls LoadData before the first tick.
+        /// Started by LoadData, which gives _timer_Tick the main form it dereferences.
         /// </summary>
-        private readonly Timer _timer = new Timer { Enabled = true, Interval = 1000 };
+        private readonly Timer _timer = new Timer { Interval = 1000 };
 
         #endregion
 
@@ -103,6 +102,7 @@ namespace Trading.Desktop.Controls
                     {
                         var timeTo = _currentSession.PutupDuration.Subtract(putupTime);
                         lblPutupTime.Text = timeTo.ToString("hh\\:mm\\:ss");
+                        lblPutupTitle.Text = "Время выставления:";
                         // The section name may be null when no section is active; ChangeState
                         // stores it as is, and a null Text shows as empty on the label.
                         var dictionary = new Dictionary<ControlsValue, string> { { ControlsValue.Section, _currentSection?.Name }, { ControlsValue.Session, _currentSession.Name } };
@@ -123,8 +123,8 @@ namespace Trading.Desktop.Controls
                             {
                                 var timeTo = _currentSection.Duration.Subtract(sectionTime);
                                 lblPutupTime.Text = timeTo.ToString("hh\\:mm\\:ss");
-                                // This title is never set back by ChangeState, so it keeps this
-                                // text after the section ends.
+                                // ChangeState does not set this title; the put-up branch above
+                                // sets it back, and it keeps this text after the section ends.
                                 lblPutupTitle.Text = "Остаток времени секции:";
                             }
                         }
@@ -137,9 +137,12 @@ namespace Trading.Desktop.Controls
             }
             catch (Exception ex)
             {
-                // A MessageBox is modal but does not stop the Windows Forms timer, so a fault that
-                // repeats every second can open further dialogs.
+                // A MessageBox is modal but does not stop the Windows Forms timer, so the timer is
+                // stopped while it is open and a fault that repeats every second opens one dialog
+                // at a time.
+                _timer.Stop();
                 MessageBox.Show(ex.InnerException?.Message ?? ex.Message, "Ошибка");
+                _timer.Start();
                 WriteLog("TradeFlow", ex.InnerException?.Message ?? ex.Message);
             }
         }
