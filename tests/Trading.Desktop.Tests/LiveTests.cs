@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using DevExpress.XtraBars.Docking;
+using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using SP.Common.Enums.Trades;
 using Trading.Common.Models.Bid;
@@ -89,6 +90,13 @@ namespace Trading.Desktop.Tests
             Func<List<BidResultModel>> myBids = () => StandIn.Field<List<BidResultModel>>(StandIn.Field<MyBidsControl>(main, "myBidsControl"), "_bids");
             Assert.Contains("C-101", Contracts(main));
             Assert.DoesNotContain("C-103", Contracts(main));
+            // An open bid list is reloaded by the commands on its own thread.
+            Select(main, "C-101");
+            Click(main, "windows_BidListMenuItem");
+            Assert.True(StandIn.Pump(() => Opened<BidListControl>(main) != null));
+            var list = StandIn.Field<GridControl>(Opened<BidListControl>(main), "cntlBidsList");
+            var offThread = false;
+            list.Invalidated += (s, e) => offThread |= list.InvokeRequired;
             var id = Bid(BidDirection.Sell, 100, 10);
 
             Command(CommandType.StopSection);
@@ -102,6 +110,7 @@ namespace Trading.Desktop.Tests
             Click(main, "обновитьToolStripMenuItem");
             Assert.True(StandIn.Pump(() => myBids().Single(b => b.Id == id).Status == BidStatus.Cancelled
                 && Application.OpenForms.Cast<Form>().Any(f => f.Controls.Cast<Control>().Any(c => c.Text == "Операция прошла успешно!"))));
+            Assert.False(offThread);
         });
 
         [Fact]
@@ -207,11 +216,25 @@ namespace Trading.Desktop.Tests
         public void BlockOrCancelledRelationIsShownAndClosesTheMainWindow(string user, string path, string caption)
         {
             var main = SignIn(user);
-            StandIn.Call<object>(path, new { userId = main.Identity.CurrentUser.Id, message = "проверка" });
+            var closedOn = 0;
+            main.FormClosing += (s, e) => closedOn = Environment.CurrentManagedThreadId;
             Form box = null;
-            Assert.True(StandIn.Pump(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == caption)) != null));
-            box.BeginInvoke(new Action(box.Close));
-            Assert.True(StandIn.Pump(() => main.IsDisposed && main.Login.IsDisposed));
+            var offThread = false;
+            using (var ok = new Timer { Interval = 100 })
+            {
+                // The box is modal on the window's thread, so it is closed from within its loop.
+                ok.Tick += (s, e) =>
+                {
+                    var shown = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == caption);
+                    offThread |= shown?.InvokeRequired == true;
+                    if (shown != null) (box = shown).BeginInvoke(new Action(shown.Close));
+                };
+                ok.Start();
+                StandIn.Call<object>(path, new { userId = main.Identity.CurrentUser.Id, message = "проверка" });
+                Assert.True(StandIn.Pump(() => box != null && main.IsDisposed && main.Login.IsDisposed));
+            }
+            Assert.False(offThread);
+            Assert.Equal(Environment.CurrentManagedThreadId, closedOn);
         }
 
         [Fact]

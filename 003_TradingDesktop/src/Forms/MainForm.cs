@@ -109,7 +109,8 @@ namespace Trading.Desktop.Forms
                 .Build();
 
             // The event name includes the user id, so only a block of this user closes the form.
-            _portalWSConnection.On<System.Text.Json.JsonElement>($"admin-user-blocked-{userId}", data =>
+            // The hub callback runs off the UI thread, so the box and the close go through SafeInvoke.
+            _portalWSConnection.On<System.Text.Json.JsonElement>($"admin-user-blocked-{userId}", data => UIHelper.SafeInvoke(this, () =>
             {
                 MessageBox.Show(
                     $"Вы заблокированы администратором, по причине {data.GetProperty("message")}!",
@@ -117,7 +118,7 @@ namespace Trading.Desktop.Forms
                     MessageBoxButtons.OK, MessageBoxIcon.Hand);
 
                 Close();
-            });
+            }));
             try
             {
                 await _portalWSConnection.StartAsync();
@@ -253,8 +254,9 @@ namespace Trading.Desktop.Forms
                 .Build();
 
             // The event name includes the user id, so only this user's broker unlink closes the
-            // form.
-            _relationWSConnection.On<dynamic>($"relation-status-cancel-{Identity.CurrentUser.Id}", data =>
+            // form. The hub callback runs off the UI thread, so the box and the close go through
+            // SafeInvoke.
+            _relationWSConnection.On<dynamic>($"relation-status-cancel-{Identity.CurrentUser.Id}", data => UIHelper.SafeInvoke(this, () =>
             {
                 MessageBox.Show(
                     $"Вы отсоединены от брокера!",
@@ -262,7 +264,7 @@ namespace Trading.Desktop.Forms
                     MessageBoxButtons.OK, MessageBoxIcon.Hand);
 
                 Close();
-            });
+            }));
             try
             {
                 await _relationWSConnection.StartAsync();
@@ -635,8 +637,9 @@ namespace Trading.Desktop.Forms
                 .Build();
 
             // Every trade command triggers a full reload of contracts and controls. Commands that
-            // arrive while TradeSettings is still null, before LoadData finishes, are ignored.
-            TradingWSConnection.On<TradeCommand>($"trade-command-channel", async(data) =>
+            // arrive while TradeSettings is still null, before LoadData finishes, are ignored. The
+            // hub callback runs off the UI thread, so the reload runs on it through SafeInvoke.
+            TradingWSConnection.On<TradeCommand>($"trade-command-channel", data => UIHelper.SafeInvoke(this, async () =>
             {
                 if (TradeSettings != null)
                 {
@@ -646,7 +649,9 @@ namespace Trading.Desktop.Forms
                     {
                         var settings = await _tradeSettingsService.GetTradeSettings();
 
-                        TradeSettings.Sessions = settings.Sessions;
+                        // With no trade returned the sessions are left as they were.
+                        if (settings != null)
+                            TradeSettings.Sessions = settings.Sessions;
                     }
                     else
                     {
@@ -687,7 +692,7 @@ namespace Trading.Desktop.Forms
                      await RefreshControls();
                 }
                 
-            });
+            }));
 
             TradingWSConnection.Reconnected += TradingWSConnection_Reconnected;
             // Closed fires when automatic reconnect has given up. This makes one more attempt
@@ -717,9 +722,11 @@ namespace Trading.Desktop.Forms
             }
         }
 
-        private async Task TradingWSConnection_Reconnected(string arg)
+        private Task TradingWSConnection_Reconnected(string arg)
         {
-            await RefreshControls();
+            // Reconnected is raised off the UI thread, so the refresh runs on it through SafeInvoke.
+            UIHelper.SafeInvoke(this, async () => await RefreshControls());
+            return Task.CompletedTask;
         }
 
         private void NewBuyBidForm()
