@@ -863,9 +863,10 @@ namespace Trading.Desktop.Forms
 
         /// <summary>
         /// Runs every 5 s. Each disconnected hub gets a start attempt on a worker task, so the UI
-        /// thread isn't blocked. The session and relation hubs aren't checked here.
+        /// thread isn't blocked; the task is awaited, so a failed attempt is logged as such. The
+        /// session and relation hubs aren't checked here.
         /// </summary>
-        private void TimerCheckConnectionTick(object sender, EventArgs e)
+        private async void TimerCheckConnectionTick(object sender, EventArgs e)
         {
             // Needs CreateTradingWSConnection, BroadcastTime and ListenStatus to have run, since
             // the three connections are used without null checks.
@@ -874,7 +875,7 @@ namespace Trading.Desktop.Forms
 
                 try
                 {
-                    Task.Run(async () =>
+                    await Task.Run(async () =>
                     {
                         await TradingWSConnection.StartAsync();
                     });
@@ -892,7 +893,7 @@ namespace Trading.Desktop.Forms
 
                 try
                 {
-                    Task.Run(async () => { 
+                    await Task.Run(async () => { 
                     await timerConnection.StartAsync(); }
                     );
                     WriteLog("Create timer hub connection", "Connecting...");
@@ -908,7 +909,7 @@ namespace Trading.Desktop.Forms
 
                 try
                 {
-                    Task.Run(async () =>
+                    await Task.Run(async () =>
                     {
                         await _portalWSConnection.StartAsync();
                     });
