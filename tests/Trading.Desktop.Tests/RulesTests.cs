@@ -2,8 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Views.Grid;
 using Newtonsoft.Json.Linq;
 using SP.Common.Enums.Trades;
@@ -110,6 +112,24 @@ namespace Trading.Desktop.Tests
                         foreach (var bid in accepted)
                             Assert.True(main.BiddingService.ToBid(new BidRequestModel { TraderId = "12", Uuid = bid.Id, Contract = 101, Status = BidStatus.Cancelled }).Result.Success);
                     }
+                }
+            }
+
+            // With the receiver down the call itself fails, for the focused template and for all of them.
+            AppSettings.ReceiverHost = "http://127.0.0.1:9";
+            using (var main = MainWindowTests.Open("trader3", "pass3"))
+            {
+                AppSettings.ReceiverHost = StandIn.Host;
+                main.Windows_SellBidsTemplateMenuItem_Click(null, EventArgs.Empty);
+                using (var form = StandIn.Field<SellBidsTemplateForm>(main, "_sellBidsTemplateForm"))
+                {
+                    var states = StandIn.Field<Dictionary<string, (int state, string info)>>(form, "_processingBids");
+                    Assert.True(StandIn.Pump(() => StandIn.Field<GridView>(form, "gridViewBidTemplates").RowCount == 2));
+                    var item = StandIn.Field<RepositoryItemButtonEdit>(form, "btnBidTemplateActions");
+                    typeof(RepositoryItemButtonEdit).GetMethod("RaiseButtonClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(item, new object[] { item.Buttons[0] });
+                    Assert.True(StandIn.Pump(() => states.Count == 1 && states.Values.Single().state == 2));
+                    StandIn.Field<Button>(form, "btnSendToBids").PerformClick();
+                    Assert.True(StandIn.Pump(() => states.Count == 2 && states.Values.All(s => s.state == 2)));
                 }
             }
         }

@@ -62,8 +62,7 @@ namespace Trading.Desktop.Helpers
 
         /// <summary>
         /// Walks past colon-separated prefixes while the remainder starts with "ORA", then keeps
-        /// the text up to the next "ORA". Substring throws when no further "ORA" follows, because
-        /// IndexOf then returns -1.
+        /// the text up to the next "ORA", or all of it when no further "ORA" follows.
         /// </summary>
         private static string CleanSqlMessage(string errText)
         {
@@ -76,7 +75,7 @@ namespace Trading.Desktop.Helpers
             {
                 errText = errText.Substring(errText.IndexOf(":") + 1).Trim();
             } while (errText.StartsWith("ORA"));
-            var messageText = errText.Substring(0, errText.IndexOf("ORA"));
+            var messageText = errText.IndexOf("ORA") < 0 ? errText : errText.Substring(0, errText.IndexOf("ORA"));
             if (messageText.StartsWith("?"))
                 messageText = messageText.Substring(messageText.IndexOf("?") +2);
             return messageText;
@@ -143,10 +142,9 @@ namespace Trading.Desktop.Helpers
                     BidResponseModel response = null;
                     try
                     {
-                        // StartNew with an async lambda returns a Task of Task, so this await
-                        // finishes once the call has started rather than when it completes. A
-                        // fault inside ToBid therefore never reaches the catch below.
-                        await Task.Factory.StartNew(async () => await mainForm.BiddingService.ToBid(request.Value));
+                        // StartNew with an async lambda returns a Task of Task; Unwrap waits for
+                        // the call itself, so a fault inside ToBid reaches the catch below.
+                        await Task.Factory.StartNew(async () => await mainForm.BiddingService.ToBid(request.Value)).Unwrap();
                         response = new BidResponseModel
                         {
                             BidId = request.Value.RequestId,
@@ -169,6 +167,7 @@ namespace Trading.Desktop.Helpers
                     catch (Exception ex)
                     {
                         UnsubscribeToBidValidation(mainForm, request.Value, callbackState);
+                        throw;
                     }
                 });
             }
@@ -190,7 +189,7 @@ namespace Trading.Desktop.Helpers
                     IDictionary<string, BidResponseModel> response = null;
                     try
                     {
-                        await Task.Factory.StartNew(async () => await mainForm.BiddingService.ToBidBulk(requests));
+                        await Task.Factory.StartNew(async () => await mainForm.BiddingService.ToBidBulk(requests)).Unwrap();
                         response = requests.ToDictionary(r => r.Key, r => new BidResponseModel
                         {
                             BidId = r.Value.RequestId,
@@ -198,9 +197,9 @@ namespace Trading.Desktop.Helpers
                         });
                         foreach (var request in requests)
                         {
-                            // Needs callbackStates; it is null when no validationCallback was
-                            // given, so Find would throw in that case.
-                            var callbackState = callbackStates.Find(e => e.request == request.Value).callbackState;
+                            // callbackStates is null when no validationCallback was given; the
+                            // callback state is then null too.
+                            var callbackState = callbackStates?.Find(e => e.request == request.Value).callbackState;
                             if (response.TryGetValue(request.Key, out BidResponseModel requestResponse))
                             {
                                 if (requestResponse.Success)
@@ -236,6 +235,7 @@ namespace Trading.Desktop.Helpers
                                 UnsubscribeToBidValidation(mainForm, request, callbackState);
                             }
                         }
+                        throw;
                     }
                 });
             }
