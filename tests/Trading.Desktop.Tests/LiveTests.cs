@@ -10,6 +10,7 @@ using SP.Common.Enums.Trades;
 using Trading.Common.Models.Bid;
 using Trading.Common.Models.Contract;
 using Trading.Desktop.Controls;
+using Trading.Desktop.Core;
 using Trading.Desktop.Forms;
 using Trading.Desktop.Models;
 using Trading.Grpc.Models.Request;
@@ -152,10 +153,16 @@ namespace Trading.Desktop.Tests
         {
             Command(CommandType.StartSection, SectionMode.Buy);
             Assert.True(StandIn.Pump(() => main.GetActiveSection().Mode == SectionMode.Buy && Contracts(main).Contains("C-101")));
+            using (var none = main.CreateBuyBidControl())
+                Assert.True(none.LoadData(new List<ContractModel>(), main)); // no contract with the selected id
             Select(main, "C-101");
             Click(main, "bids_NewBidMenuItem");
             var control = Opened<BuyBidControl>(main);
             Assert.True(StandIn.Pump(() => control.BuyBidPanels.Count > 0));
+            // A retyped contract number still shows the bid's result as a toast.
+            StandIn.Field<TextBox>(control, "txbContractNo").Text = "C-103";
+            StandIn.Field<TextBox>(control, "txbContractNo").Text = "C-101";
+            var shown = Application.OpenForms.Cast<Form>().ToList();
             Assert.False(control.BuyBidPanels.Single().AllowDelete);
 
             StandIn.Field<Button>(control, "btnAdd").PerformClick();
@@ -167,10 +174,30 @@ namespace Trading.Desktop.Tests
             row.Amount = 3;
             row.Price = 7;
             control.btnSend.PerformClick();
-            Assert.True(control.IsDisposed);
             BidResultModel sent = null;
-            Assert.True(StandIn.Pump(() => (sent = Bids().FirstOrDefault(b => b.Price == 7)) != null));
+            Assert.True(StandIn.Pump(() => (sent = Bids().FirstOrDefault(b => b.Price == 7)) != null && control.IsDisposed));
             Assert.Equal((BidDirection.Buy, 101L, 3, "21"), (sent.Direction, sent.ContractId, sent.Amount, sent.ClientId));
+            Assert.True(StandIn.Pump(() => Application.OpenForms.Cast<Form>().Except(shown).Any(f => f.Controls.Cast<Control>().Any(c => c.Text.StartsWith("Ok")))));
+
+            // With the receiver down the send fails: the panel stays open and says so.
+            AppSettings.ReceiverHost = "http://127.0.0.1:9";
+            using (var down = MainWindowTests.Open("trader4", "pass4"))
+            using (var close = new Timer { Interval = 100 })
+            {
+                AppSettings.ReceiverHost = StandIn.Host;
+                Select(down, "C-101");
+                Click(down, "bids_NewBidMenuItem");
+                var failing = Opened<BuyBidControl>(down);
+                Assert.True(StandIn.Pump(() => failing.BuyBidPanels.Count > 0));
+                failing.BuyBidPanels[0].Amount = 4;
+                failing.BuyBidPanels[0].Price = 8;
+                var told = false;
+                close.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList().ForEach(f => { told = true; f.DialogResult = DialogResult.OK; });
+                close.Start();
+                failing.btnSend.PerformClick();
+                Assert.True(StandIn.Pump(() => told));
+                Assert.False(failing.IsDisposed);
+            }
         });
 
         [Fact]

@@ -66,7 +66,7 @@ namespace Trading.Desktop.Controls
 
         private void PopulateFields()
         {
-            _mainForm.TradingWSConnection.Remove($"bid-result-channel-{_currentContract.EntityId}");
+            _mainForm.TradingWSConnection.Remove($"bid-result-channel-{_currentContract?.EntityId}");
 
             if (_currentContract != null)
             {
@@ -76,10 +76,10 @@ namespace Trading.Desktop.Controls
             // The contract owner is left out of the client list, so a broker cannot bid for the
             // owner of the contract.
             _clients = _mainForm.Clients
-                .Where(x => x.EntityId != _currentContract.UserId)
+                .Where(x => x.EntityId != _currentContract?.UserId)
                 .ToList();
 
-            if (_bidResultHandler == null)
+            if (_bidResultHandler == null && _currentContract != null)
             {
                 // Only one subscription is made per control. Results for every bid sent from this
                 // panel arrive on this contract's channel and are shown as toasts.
@@ -244,7 +244,7 @@ namespace Trading.Desktop.Controls
             this.AdjustPanels();
         }
 
-        private void btnSend_Click(object sender, EventArgs e)
+        private async void btnSend_Click(object sender, EventArgs e)
         {
             // All stops at the first invalid row and scrolls it into view, so rows below it are
             // not validated in that pass.
@@ -309,14 +309,16 @@ namespace Trading.Desktop.Controls
                         sendModels.Add(newBidRequest);
                     }
 
+                    btnSend.Enabled = false;
                     foreach (var newBidRequest in sendModels)
                     {
-                        // Each bid is sent without awaiting. The outcome comes back later through
-                        // the bid-result channel, not here.
-                        Task.Factory.StartNew(async () =>
+                        // Each call is awaited, so a failed one reaches the catch below and the
+                        // panel stays open. The outcome comes back later through the bid-result
+                        // channel.
+                        await Task.Factory.StartNew(async () =>
                         {
                             await _mainForm.BiddingService.ToBid(newBidRequest, CallContext.Default);
-                        }, TaskCreationOptions.RunContinuationsAsynchronously);
+                        }, TaskCreationOptions.RunContinuationsAsynchronously).Unwrap();
 
                         WriteLog("Bid data", $"[{JsonConvert.SerializeObject(newBidRequest)}]");
                     }
@@ -337,8 +339,10 @@ namespace Trading.Desktop.Controls
             }
             catch (Exception ex)
             {
-                // Any exception is only logged, and the panel stays open.
+                // Any exception is logged and shown, and the panel stays open.
                 WriteLog("Bidding status", $"{ex.Message}");
+                MessageBox.Show(ex.Message);
+                btnSend.Enabled = true;
             }
         }
 
@@ -401,14 +405,16 @@ namespace Trading.Desktop.Controls
             var contract = _contracts.FirstOrDefault(c => c.Number == txbContractNo.Text); ;
             if (contract != null)
             {
+                _currentContract = contract;
+
                 if (_bidResultHandler != null)
                 {
                     // Disposing the handler stops result notifications for the previous contract's
-                    // channel.
+                    // channel, and PopulateFields subscribes to the new contract's channel.
                     _bidResultHandler.Dispose();
+                    _bidResultHandler = null;
+                    PopulateFields();
                 }
-
-                _currentContract = contract;
             }
             else
             {
