@@ -73,6 +73,11 @@ namespace Trading.Desktop.Tests
                 Assert.Equal([("13", 2, "40", Green), ("12", 1, "50 / 30", Lilac), ("11", 1, "30", Yellow), ("9", 1, "10", Red)], rows);
                 Assert.Equal("70", StandIn.Field<Control>(control, "lblValuePutUpAmount").Text);
                 Assert.Equal("10", StandIn.Field<Control>(control, "lblValueStartPrice").Text);
+
+                // A contract with no bids shows no rows, not the last contract's.
+                var empty = control.LoadData(new ContractModel { EntityId = 106, Number = "C-106" }, main);
+                Assert.True(StandIn.Pump(() => empty.IsCompleted));
+                Assert.Empty((List<QuotationItem>)MainWindowTests.Data(control, "ctrlQuotation"));
             }
         }
 

@@ -57,13 +57,13 @@ namespace Trading.Desktop.Controls
         private void FormatData(IEnumerable<BidResultModel> bidsResult)
         {
             var data = bidsResult.ToList();
-            // With no bids everything resets, but _quotations is not rebuilt here. It keeps the
-            // rows it already had.
+            // With no bids everything resets and _quotations is rebuilt empty.
             if (!data.Any())
             {
                 _bidResults = new List<BidResultModel>();
                 _amount = default;
                 _startPrice = default;
+                CalculateQuotation();
                 return;
             }
             _currentSession = _mainForm.GetActiveSession();
@@ -102,11 +102,12 @@ namespace Trading.Desktop.Controls
                 // contracts never reach this handler.
                 _mainForm.TradingWSConnection.On<BidModel>(
                     String.Format("{0}-{1}", "new-bid-channel", _currentContract.EntityId),
-                    (bid) =>
+                    (bid) => UIHelper.SafeInvoke(ctrlQuotation, () =>
                     {
-                        // The handler runs on the SignalR client thread. The trade and session are
-                        // read again on every message, so a change of session takes effect without
-                        // registering again.
+                        // The handler is called on the SignalR client thread and is marshalled to the
+                        // grid's thread, so the lists the grid reads change only there. The trade and
+                        // session are read again on every message, so a change of session takes
+                        // effect without registering again.
                         if (bid != null)
                         {
                             var currentTradeId = _mainForm.TradeSettings.Id;
@@ -150,8 +151,8 @@ namespace Trading.Desktop.Controls
                                 // Only the buy rows are recomputed here. The put-up quantity and
                                 // start price stay as they were when loaded.
                                 CalculateQuotation();
-                                // Grid updates must run on the UI thread, so the rebinding is
-                                // marshalled through the control.
+                                // The rebinding follows at once on the same thread, before the
+                                // grid paints again.
                                 UIHelper.SafeInvoke(
                                     ctrlQuotation,
                                     () => 
@@ -162,7 +163,7 @@ namespace Trading.Desktop.Controls
                                     });
                             }
                         }
-                    });
+                    }));
             }
         }
         private void grdQuotation_RowStyle(object sender, DevExpress.XtraGrid.Views.Grid.RowStyleEventArgs e)
@@ -195,8 +196,9 @@ namespace Trading.Desktop.Controls
                      await _mainForm.AccessoryService.GetBidsByContract(_mainForm.Identity.CurrentUser.Id,
                          _currentContract.EntityId);
             }
-            catch
+            catch (Exception ex)
             {
+                WriteLog("Load data", ex.Message);
                 bidResults = new List<BidResultModel>();
             }
             finally
@@ -222,8 +224,9 @@ namespace Trading.Desktop.Controls
                 bidResults =
                      await _mainForm.AccessoryService.GetBidsByContract(_mainForm.Identity.CurrentUser.Id, _currentContract.EntityId);
             }
-            catch
+            catch (Exception ex)
             {
+                WriteLog("Load data", ex.Message);
                 bidResults = new List<BidResultModel>();
             }
             finally
