@@ -131,10 +131,18 @@ namespace Trading.Desktop.Tests
             // 10 put up at 100: 6 bought at 150 is covered, 8 at 120 only by 4, 3 at 50 is below the start price.
             Bid(BidDirection.Buy, 150, 6);
             var partly = Bid(BidDirection.Buy, 120, 8);
+            Func<List<BidResultModel>> results = () => StandIn.Field<List<BidResultModel>>(Opened<BidListControl>(main), "_results");
+            Assert.True(StandIn.Pump(() => quotes().Count == 2 && results().Count == 3));
+            // A live bid changes the windows' lists on their own thread only: nothing moves until it pumps.
             Bid(BidDirection.Buy, 50, 3);
+            System.Threading.Thread.Sleep(1000);
+            Assert.Equal((2, 3), (quotes().Count, results().Count));
             Assert.True(StandIn.Pump(() => quotes().Count == 3));
             Assert.Equal(new[] { "6", "8 / 4", "3" }, quotes().Select(q => q.BidsAmountStr));
             Assert.Equal(new[] { 162, 228, 242 }, quotes().Select(q => (int)q.Color.R));
+            // The bid list takes the put-up total and start price from the buys as they come: 17 from 150, so the sell at 100 is below.
+            Assert.True(StandIn.Pump(() => rows.Single().BackColor.R == 242));
+            Assert.Equal("17", StandIn.Field<Control>(Opened<BidListControl>(main), "lblValuePutUpAmount").Text);
             Cancel(partly);
             Assert.True(StandIn.Pump(() => quotes().Count == 2 && quotes().All(q => q.BidPrice != 120)));
 

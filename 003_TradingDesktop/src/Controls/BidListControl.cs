@@ -165,13 +165,14 @@ namespace Trading.Desktop.Controls
 
             var results = new List<BidResultModel>();
 
-            // A failed fetch is swallowed and shows an empty list instead of propagating.
+            // A failed fetch is logged and shows an empty list instead of propagating.
             try
             {
                 results = await _mainForm.AccessoryService.GetBidsByContract(_mainForm.Identity.CurrentUser.Id, _currentContract.EntityId);
             }
-            catch
+            catch (Exception ex)
             {
+                WriteLog("Load data", ex.Message);
                 results = new List<BidResultModel>();
             }
             finally
@@ -185,12 +186,14 @@ namespace Trading.Desktop.Controls
             }
 
             // The channel name is "new-bid-channel-" followed by the contract id. Each call to
-            // this method adds another handler.
-            _mainForm.TradingWSConnection.On<BidModel>($"{"new-bid-channel"}-{_currentContract.EntityId}", (bid) =>
+            // this method adds another handler. The hub callback does not run on the UI thread, so
+            // it is marshalled to the grid's thread before _results and bidsList change.
+            _mainForm.TradingWSConnection.On<BidModel>($"{"new-bid-channel"}-{_currentContract.EntityId}", (bid) => UIHelper.SafeInvoke(cntlBidsList, () =>
             {
-                // Active bids are appended. Cancelled bids are removed. Any other status returns
+                // Active bids not yet in the list are appended, so a bid that a reload already
+                // brought is not listed twice. Cancelled bids are removed. Anything else returns
                 // before recalculating, so the grid is left unchanged.
-                if (bid.Status == SP.Common.Enums.Trades.BidStatus.Active)
+                if (bid.Status == SP.Common.Enums.Trades.BidStatus.Active && !_results.Any(x => x.Id == bid.Id))
                 {
                     var item = new BidResultModel
                     {
@@ -225,18 +228,16 @@ namespace Trading.Desktop.Controls
                     return;
                 }
 
-                // Colours depend on the position of every bid, so the whole list is recomputed
-                // rather than just the changed row.
-                FormatData();
+                // The put-up total, start price and colours depend on every bid, so they are all
+                // recomputed as on load rather than just the changed row.
+                PopulateBids(_results);
 
-                // The hub callback does not run on the UI thread, so the grid is touched only
-                // through SafeInvoke.
                 UIHelper.SafeInvoke(cntlBidsList, () =>
                 {
                     cntlBidsList.Refresh();
                     cntlBidsList.RefreshDataSource();
                 });
-            });
+            }));
         }
 
         /// <summary>
@@ -257,8 +258,9 @@ namespace Trading.Desktop.Controls
             {
                 results = await _mainForm.AccessoryService.GetBidsByContract(_mainForm.Identity.CurrentUser.Id, _currentContract.EntityId);
             }
-            catch
+            catch (Exception ex)
             {
+                WriteLog("Load data", ex.Message);
                 results = new List<BidResultModel>();
             }
             finally
@@ -269,9 +271,9 @@ namespace Trading.Desktop.Controls
                 PopulateBids(_results);
             }
 
-            _mainForm.TradingWSConnection.On<BidModel>($"{"new-bid-channel"}-{_currentContract.EntityId}", (bid) =>
+            _mainForm.TradingWSConnection.On<BidModel>($"{"new-bid-channel"}-{_currentContract.EntityId}", (bid) => UIHelper.SafeInvoke(cntlBidsList, () =>
             {
-                if (bid.Status == SP.Common.Enums.Trades.BidStatus.Active)
+                if (bid.Status == SP.Common.Enums.Trades.BidStatus.Active && !_results.Any(x => x.Id == bid.Id))
                 {
                     var item = new BidResultModel
                     {
@@ -304,14 +306,14 @@ namespace Trading.Desktop.Controls
                     return;
                 }
 
-                FormatData();
+                PopulateBids(_results);
 
                 UIHelper.SafeInvoke(cntlBidsList, () =>
                 {
                     cntlBidsList.Refresh();
                     cntlBidsList.RefreshDataSource();
                 });
-            });
+            }));
         }
 
         /// <summary>
@@ -328,8 +330,9 @@ namespace Trading.Desktop.Controls
             {
                 results = await _mainForm.AccessoryService.GetBidsByContract(_mainForm.Identity.CurrentUser.Id, _currentContract.EntityId);
             }
-            catch
+            catch (Exception ex)
             {
+                WriteLog("Load data", ex.Message);
                 results = new List<BidResultModel>();
             }
             finally
