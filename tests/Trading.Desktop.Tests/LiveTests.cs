@@ -193,15 +193,17 @@ namespace Trading.Desktop.Tests
             using (var close = new Timer { Interval = 100 })
             {
                 AppSettings.ReceiverHost = StandIn.Host;
+                Assert.True(StandIn.Pump(() => Contracts(down).Contains("C-101")));
                 Select(down, "C-101");
-                Click(down, "bids_NewBidMenuItem");
-                var failing = Opened<BuyBidControl>(down);
-                Assert.True(StandIn.Pump(() => failing.BuyBidPanels.Count > 0));
-                failing.BuyBidPanels[0].Amount = 4;
-                failing.BuyBidPanels[0].Price = 8;
                 var told = false;
                 close.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList().ForEach(f => { told = true; f.DialogResult = DialogResult.OK; });
                 close.Start();
+                Click(down, "bids_NewBidMenuItem");
+                var failing = Opened<BuyBidControl>(down);
+                Assert.True(StandIn.Pump(() => failing.BuyBidPanels.Count > 0));
+                Assert.False(told);
+                failing.BuyBidPanels[0].Amount = 4;
+                failing.BuyBidPanels[0].Price = 8;
                 failing.btnSend.PerformClick();
                 Assert.True(StandIn.Pump(() => told));
                 Assert.False(failing.IsDisposed);
