@@ -52,7 +52,10 @@ namespace Trading.Desktop.Tests
         }
 
         /// <summary>Answers the next message box, or types the path into the next file dialog and presses Save/Open.</summary>
-        private static void Answer(DialogResult result, string path = null) =>
+        private static void Answer(DialogResult result, string path = null)
+        {
+            // Mono's file dialog opens in the desktop folder and stops at a box of its own where there is none.
+            if (path != null) Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
             WhenShown(f => f.GetType().DeclaringType == (path == null ? typeof(MessageBox) : typeof(CommonDialog)), f =>
             {
                 if (path == null) f.DialogResult = result;
@@ -62,6 +65,7 @@ namespace Trading.Desktop.Tests
                     All(f).OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
                 }
             });
+        }
 
         /// <summary>Presses a button of a grid's button editor on the focused row.</summary>
         private static void Press(object owner, string editor, int button)
