@@ -162,7 +162,13 @@ namespace Trading.Desktop.Tests
             Command(CommandType.StartSection, SectionMode.Buy);
             Assert.True(StandIn.Pump(() => main.GetActiveSection().Mode == SectionMode.Buy && Contracts(main).Contains("C-101")));
             using (var none = main.CreateBuyBidControl())
+            {
                 Assert.True(none.LoadData(new List<ContractModel>(), main)); // no contract with the selected id
+                // A number typed into a panel opened with no contract subscribes to that contract's results.
+                Assert.True(none.LoadData(StandIn.Field<List<ContractModel>>(main, "_contracts"), main, null));
+                StandIn.Field<TextBox>(none, "txbContractNo").Text = "C-101";
+                Assert.NotNull(StandIn.Field<IDisposable>(none, "_bidResultHandler"));
+            }
             Select(main, "C-101");
             Click(main, "bids_NewBidMenuItem");
             var control = Opened<BuyBidControl>(main);

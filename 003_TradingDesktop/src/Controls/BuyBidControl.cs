@@ -413,8 +413,8 @@ namespace Trading.Desktop.Controls
                     // channel, and PopulateFields subscribes to the new contract's channel.
                     _bidResultHandler.Dispose();
                     _bidResultHandler = null;
-                    PopulateFields();
                 }
+                PopulateFields();
             }
             else
             {
