@@ -74,7 +74,7 @@ namespace Trading.Desktop.Helpers
             do
             {
                 errText = errText.Substring(errText.IndexOf(":") + 1).Trim();
-            } while (errText.StartsWith("ORA"));
+            } while (errText.StartsWith("ORA") && errText.Contains(":"));
             var messageText = errText.IndexOf("ORA") < 0 ? errText : errText.Substring(0, errText.IndexOf("ORA"));
             if (messageText.StartsWith("?"))
                 messageText = messageText.Substring(messageText.IndexOf("?") +2);
