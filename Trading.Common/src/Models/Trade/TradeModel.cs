@@ -36,13 +36,13 @@ namespace Trading.Common.Models.Trade
             // Only sessions in Run status take part; sessions in any other status, or a null
             // status on either side, are ignored. A different count of them means not the same.
             var sessions = Sessions.Where(w => w.Status == ProcessStatus.Run).ToList();
-            var OldsessionsTemp = oldModel.Sessions.Where(w => w.Status == ProcessStatus.Run).ToList();
-            if (OldsessionsTemp.Count != sessions.Count)
+            var oldSessions = oldModel.Sessions.Where(w => w.Status == ProcessStatus.Run).ToList();
+            if (oldSessions.Count != sessions.Count)
                 return false;
             foreach (var session in sessions)
             {
                 // Sessions are matched by Id, so their order in the list does not matter.
-                var oldSession = OldsessionsTemp.FirstOrDefault(a => a.Id == session.Id);
+                var oldSession = oldSessions.FirstOrDefault(a => a.Id == session.Id);
                 if (oldSession == null)
                     return false;
 
