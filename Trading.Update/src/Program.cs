@@ -13,13 +13,13 @@ namespace Trading.Update
 
             if (LoadArguments(
                     args,
-                    out var packageFile,
+                    out var packageUrl,
                     out var targetDir,
                     out var appProcessId,
                     out var tempDir,
                     out var startFile))
             {
-                Application.Run(new UpdateForm(packageFile, targetDir, appProcessId, tempDir, startFile));
+                Application.Run(new UpdateForm(packageUrl, targetDir, appProcessId, tempDir, startFile));
             }
             else
             {
@@ -27,11 +27,11 @@ namespace Trading.Update
             }
         }
 
-        private static bool LoadArguments(string[] args, out string packageFile, out string targetDir, out int? appProcessId, out string tempDir, out string startFile)
+        private static bool LoadArguments(string[] args, out string packageUrl, out string targetDir, out int? appProcessId, out string tempDir, out string startFile)
         {
             string arg = null;
 
-            packageFile = targetDir = tempDir = startFile = null;
+            packageUrl = targetDir = tempDir = startFile = null;
             appProcessId = null;
 
             if (args.Length % 2 != 0)
@@ -46,16 +46,16 @@ namespace Trading.Update
                 switch (arg)
                 {
                     case "-p":
-                        packageFile = args[i + 1];
+                        packageUrl = args[i + 1];
                         break;
                     case "-d":
                         targetDir = args[i + 1];
                         break;
                     case "-a":
                         {
-                            if (int.TryParse(args[i + 1], out var _pid))
+                            if (int.TryParse(args[i + 1], out var pid))
                             {
-                                appProcessId = _pid;
+                                appProcessId = pid;
                             }
 
                             break;
@@ -71,7 +71,7 @@ namespace Trading.Update
                 }
             }
 
-            return !(packageFile is null) && !(targetDir is null);
+            return !(packageUrl is null) && !(targetDir is null);
         }
     }
 }
