@@ -29,8 +29,6 @@ namespace Trading.Update
 
         private static bool LoadArguments(string[] args, out string packageUrl, out string targetDir, out int? appProcessId, out string tempDir, out string startFile)
         {
-            string arg = null;
-
             packageUrl = targetDir = tempDir = startFile = null;
             appProcessId = null;
 
@@ -41,9 +39,7 @@ namespace Trading.Update
 
             for (var i = 0; i < args.Length; i+=2)
             {
-                arg = args[i];
-
-                switch (arg)
+                switch (args[i])
                 {
                     case "-p":
                         packageUrl = args[i + 1];
