@@ -11,18 +11,18 @@ namespace Trading.Update
         public static void ExtractToDirectory(string zipFile, string destinationDir, Action<int> progressChanged)
         {
             using (var fs = File.OpenRead(zipFile))
-            using (var za = new ZipArchive(fs, ZipArchiveMode.Read))
+            using (var archive = new ZipArchive(fs, ZipArchiveMode.Read))
             {
                 int position = 0;
-                foreach (ZipArchiveEntry entry in za.Entries)
+                foreach (ZipArchiveEntry entry in archive.Entries)
                 {
-                    var destinationFileName = Directory.CreateDirectory(destinationDir).FullName;
+                    var destinationDirFullPath = Directory.CreateDirectory(destinationDir).FullName;
 
-                    if (!destinationFileName.EndsWith(Path.DirectorySeparatorChar.ToString()))
-                        destinationFileName += Path.DirectorySeparatorChar;
+                    if (!destinationDirFullPath.EndsWith(Path.DirectorySeparatorChar.ToString()))
+                        destinationDirFullPath += Path.DirectorySeparatorChar;
 
-                    string fullPath = Path.GetFullPath(Path.Combine(destinationFileName, entry.FullName));
-                    if (!fullPath.StartsWith(destinationFileName, StringComparison.OrdinalIgnoreCase))
+                    string fullPath = Path.GetFullPath(Path.Combine(destinationDirFullPath, entry.FullName));
+                    if (!fullPath.StartsWith(destinationDirFullPath, StringComparison.OrdinalIgnoreCase))
                     {
                         throw new IOException("Extracting results are in outside");
                     }
@@ -40,7 +40,7 @@ namespace Trading.Update
                         ExtractToFile(entry, fullPath, false);
                     }
 
-                    progressChanged?.Invoke(++position * 100 / za.Entries.Count);
+                    progressChanged?.Invoke(++position * 100 / archive.Entries.Count);
                 }
             }
 
@@ -63,7 +63,7 @@ namespace Trading.Update
             catch { }
         }
 
-        public static void CopyFiles(string sourceDir, string destinationDir, Action<int> progresChanged)
+        public static void CopyFiles(string sourceDir, string destinationDir, Action<int> progressChanged)
         {
             string GetRelativePath(string path, string basePath)
             {
@@ -82,7 +82,7 @@ namespace Trading.Update
                 Directory.CreateDirectory(Path.GetDirectoryName(destinationFileName));
                 File.Copy(file, destinationFileName, true);
 
-                progresChanged?.Invoke(++position * 100 / files.Length);
+                progressChanged?.Invoke(++position * 100 / files.Length);
             }
         }
 
