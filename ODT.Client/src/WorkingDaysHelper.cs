@@ -48,7 +48,7 @@ public class WorkingDaysHelper
 			{
 				// TryAdd keeps the first rule listed when two rules cover one day; DaysType 0
 				// marks a working day.
-				_daysDictionary.TryAdd(index, rule.DaysType == 0 ? true : false);
+				_daysDictionary.TryAdd(index, rule.DaysType == 0);
 			}
 		}
 	}
@@ -72,7 +72,6 @@ public class WorkingDaysHelper
 	}
 	public async Task<DateTime> AddWorkingDays(DateTime date, int days)
 	{
-		DateTime retVal = date;
 		try
 		{
 			if (date < StartDate || StartDate == DateTime.MinValue)
@@ -146,7 +145,6 @@ public class WorkingDaysHelper
 		DateTime startDate = new DateTime(date.Year, date.Month, date.Day, 9, 0, 0);
 		DateTime endDate = new DateTime(date.Year, date.Month, date.Day, 18, 0, 0);
 		// Office hours are 09:00 to 18:00 inclusive, on working days only.
-		bool retVal = workingDays && date >= startDate && date <= endDate;
-		return retVal;
+		return workingDays && date >= startDate && date <= endDate;
 	}
 }
