@@ -7,9 +7,6 @@ namespace Trading.Grpc.Core
     [ProtoInclude(100, typeof(BidRequestModel))]
     public class BaseRequestModel
     {
-        /// <summary>
-        /// Subtype tag 100 must not collide with any member tag here.
-        /// </summary>
         [ProtoMember(1)] public string TraderId { get; set; }
     }
 }

@@ -10,9 +10,6 @@ namespace Trading.Grpc.Services
     [Service]
     public interface IBiddingService
     {
-        /// <summary>
-        /// CallContext defaults so callers may omit it.
-        /// </summary>
         [Operation]
         Task<BidResponseModel> ToBid(BidRequestModel request, CallContext context = default);
         

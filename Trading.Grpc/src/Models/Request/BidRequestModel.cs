@@ -8,10 +8,6 @@ namespace Trading.Grpc.Models.Request
     [ProtoContract]
     public class BidRequestModel: BaseRequestModel
     {
-        /// <summary>
-        /// Tag 1 is TraderId in the base class, so fields here start at 2; renumbering breaks
-        /// existing clients.
-        /// </summary>
         [ProtoMember(2)] public string BrokerId { get; set; }
         [ProtoMember(3)] public string ClientId { get; set; }
         [ProtoMember(4)] public decimal Price { get; set; }
@@ -20,16 +16,10 @@ namespace Trading.Grpc.Models.Request
         [ProtoMember(7)] public string TradeId { get; set; }
         [ProtoMember(8)] public string SessionId { get; set; }
         [ProtoMember(9)] public string SectionId { get; set; }
-        /// <summary>
-        /// Enum values travel as numbers, so reordering enum members changes meaning on the wire.
-        /// </summary>
         [ProtoMember(10)] public BidDirection Direction { get; set; }
         [ProtoMember(11)] public SellBidAmountType AmountType { get; set; }
         [ProtoMember(12)] public BidType Type { get; set; }
         [ProtoMember(13)] public BidStatus Status { get; set; }
-        /// <summary>
-        /// New fields must take unused tags above 18; removed tags should never be reused.
-        /// </summary>
         [ProtoMember(14)] public string WsConnectionId { get; set; }
         [ProtoMember(15)] public string ConnectedServerAddress { get; set; }
         [ProtoMember(16)] public string Uuid { get; set; }

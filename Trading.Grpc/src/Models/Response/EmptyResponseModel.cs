@@ -4,7 +4,7 @@ using Trading.Grpc.Core;
 namespace Trading.Grpc.Models.Response
 {
     /// <summary>
-    /// Reply with only Error and Success; still needs its ProtoInclude tag in the base.
+    /// A reply with only Error and Success.
     /// </summary>
     [ProtoContract]
     public class EmptyResponseModel: BaseResponseModel
