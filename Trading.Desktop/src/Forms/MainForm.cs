@@ -374,7 +374,7 @@ namespace Trading.Desktop.Forms
         /// <summary>
         /// Each float window is centred on the primary screen and then shifted by a random 0–49 px,
         /// so windows opened one after another don't sit exactly on top of each other. Example: a
-        /// 1920 px wide screen, a 712 px window and ex = 40 give X = (1920 - 712 + 40) / 2 = 624.
+        /// 1920 px wide screen, a 712 px window and offset = 40 give X = (1920 - 712 + 40) / 2 = 624.
         /// </summary>
         public void ShowFloatWindow(Control control, string title, int width = 712, int height = 370)
         {
@@ -382,9 +382,9 @@ namespace Trading.Desktop.Forms
             {
                 var random = new Random();
 
-                var ex = random.Next(100);
+                var offset = random.Next(100);
 
-                p.FloatLocation = new Point((Screen.PrimaryScreen.Bounds.Width - p.Width + ex) / 2, (Screen.PrimaryScreen.Bounds.Height - p.Height + ex) / 2);
+                p.FloatLocation = new Point((Screen.PrimaryScreen.Bounds.Width - p.Width + offset) / 2, (Screen.PrimaryScreen.Bounds.Height - p.Height + offset) / 2);
             });
         }
 
@@ -446,7 +446,7 @@ namespace Trading.Desktop.Forms
 
         public SellBidControl CreateSellBidControl()
         {
-            var cntrol = new SellBidControl
+            var control = new SellBidControl
             {
                 AutoSizeMode = AutoSizeMode.GrowAndShrink,
                 Dock = DockStyle.Fill,
@@ -455,46 +455,46 @@ namespace Trading.Desktop.Forms
                 Size = new Size(600, 618),
                 TabIndex = 0
             };
-            return cntrol;
+            return control;
         }
 
-        public BidListControl CreateBidListControl(long cntNo)
+        public BidListControl CreateBidListControl(long contractId)
         {
-            var cntrol = new BidListControl
+            var control = new BidListControl
             {
                 AutoSizeMode = AutoSizeMode.GrowAndShrink,
                 Dock = DockStyle.Fill,
                 Location = new Point(0, 0),
                 Name = $"bidListControl_{Guid.NewGuid()}",
                 Size = new Size(700, 370),
-                TabIndex = (int)cntNo
+                TabIndex = (int)contractId
             };
             // The last created bid list is kept in a field. AllUserControls only reloads bid lists
             // once this is non-null.
-            bidListControl = cntrol;
-            return cntrol;
+            bidListControl = control;
+            return control;
         }
 
-        public QuotationControl CreateQuotationControl(long cntNo)
+        public QuotationControl CreateQuotationControl(long contractId)
         {
-            var cntrol = new QuotationControl
+            var control = new QuotationControl
             {
                 AutoSizeMode = AutoSizeMode.GrowAndShrink,
                 Dock = DockStyle.Fill,
                 Location = new Point(0, 0),
                 Name = $"quotationControl_{Guid.NewGuid()}",
                 Size = new Size(412, 370),
-                TabIndex = (int)cntNo
+                TabIndex = (int)contractId
             };
             // The last created quotation control is kept in a field. AllUserControls only reloads
             // quotations once this is non-null.
-            quotationControl = cntrol;
-            return cntrol;
+            quotationControl = control;
+            return control;
         }
 
         public BuyBidControl CreateBuyBidControl()
         {
-            var cntrol = new BuyBidControl
+            var control = new BuyBidControl
             {
                 AutoSizeMode = AutoSizeMode.GrowAndShrink,
                 Dock = DockStyle.Fill,
@@ -504,7 +504,7 @@ namespace Trading.Desktop.Forms
                 TabIndex = 0
             };
 
-            return cntrol;
+            return control;
         }
 
         /// <summary>
@@ -572,17 +572,17 @@ namespace Trading.Desktop.Forms
         {
             // Default layout: contracts fill the form, bids are docked to their right, and the
             // trade info board sits on top.
-            var panel1 = dockManager.AddPanel(DockingStyle.Fill);
-            panel1.Dock = DockingStyle.Fill;
-            panel1.FloatVertical = false;
-            panel1.FloatSize = new Size(618, 418);
-            panel1.ID = Guid.NewGuid();
-            panel1.Location = new Point(0, 0);
-            panel1.Name = $"panel_{contractControl.Name}";
-            panel1.OriginalSize = new Size(618, 418);
-            panel1.Size = new Size(618, 418);
-            panel1.Text = @"Контракты";
-            panel1.ControlContainer.Controls.Add(contractControl);
+            var contractsPanel = dockManager.AddPanel(DockingStyle.Fill);
+            contractsPanel.Dock = DockingStyle.Fill;
+            contractsPanel.FloatVertical = false;
+            contractsPanel.FloatSize = new Size(618, 418);
+            contractsPanel.ID = Guid.NewGuid();
+            contractsPanel.Location = new Point(0, 0);
+            contractsPanel.Name = $"panel_{contractControl.Name}";
+            contractsPanel.OriginalSize = new Size(618, 418);
+            contractsPanel.Size = new Size(618, 418);
+            contractsPanel.Text = @"Контракты";
+            contractsPanel.ControlContainer.Controls.Add(contractControl);
 
             var bidsPanel = dockManager.AddPanel(DockingStyle.Right);
             bidsPanel.Dock = DockingStyle.Fill;
@@ -597,19 +597,19 @@ namespace Trading.Desktop.Forms
             bidsPanel.ControlContainer.Controls.Add(myBidsControl);
 
             // Attach a panel to a specific side of another panel.
-            bidsPanel.DockTo(panel1, DockingStyle.Right);
-            panel1.ChildPanelOrientation = LayoutOrientation.Vertical;
+            bidsPanel.DockTo(contractsPanel, DockingStyle.Right);
+            contractsPanel.ChildPanelOrientation = LayoutOrientation.Vertical;
 
-            var panel3 = dockManager.AddPanel(DockingStyle.Top);
-            panel3.Dock = DockingStyle.Top;
-            panel3.FloatSize = new Size(980, 140);
-            panel3.ID = Guid.NewGuid();
-            panel3.Location = new Point(0, 0);
-            panel3.Name = $"panel_{tradeFlowInfoControl.Name}";
-            panel3.OriginalSize = new Size(980, 140);
-            panel3.Size = new Size(980, 140);
-            panel3.Text = @"Информативное табло";
-            panel3.ControlContainer.Controls.Add(tradeFlowInfoControl);
+            var infoPanel = dockManager.AddPanel(DockingStyle.Top);
+            infoPanel.Dock = DockingStyle.Top;
+            infoPanel.FloatSize = new Size(980, 140);
+            infoPanel.ID = Guid.NewGuid();
+            infoPanel.Location = new Point(0, 0);
+            infoPanel.Name = $"panel_{tradeFlowInfoControl.Name}";
+            infoPanel.OriginalSize = new Size(980, 140);
+            infoPanel.Size = new Size(980, 140);
+            infoPanel.Text = @"Информативное табло";
+            infoPanel.ControlContainer.Controls.Add(tradeFlowInfoControl);
 
         }
 
@@ -1027,11 +1027,11 @@ namespace Trading.Desktop.Forms
                                             var hasTrader = Clients.Any(x => x.EntityId == currentContract.UserId);
                                             if (hasTrader)
                                             {
-                                                var cntrol = CreateSellBidControl();
+                                                var control = CreateSellBidControl();
 
-                                                cntrol.LoadData(_contracts, _traderContracts, this, contractControl);
+                                                control.LoadData(_contracts, _traderContracts, this, contractControl);
 
-                                                ShowFloatWindow(cntrol, "Новая заявка");
+                                                ShowFloatWindow(control, "Новая заявка");
                                             }
                                             else
                                             {
@@ -1050,14 +1050,14 @@ namespace Trading.Desktop.Forms
 
                                                 if (contract != null && section.ContractIds.Contains(contract.EntityId))
                                                 {
-                                                    var cntrol = CreateBuyBidControl();
-                                                    var result = cntrol.LoadData(_contracts, this, contract);
+                                                    var control = CreateBuyBidControl();
+                                                    var result = control.LoadData(_contracts, this, contract);
 
                                                     // The window is shown only if the control loaded and
                                                     // has at least one client to bid for.
-                                                    if (result && cntrol._clients != null && cntrol._clients.Count > 0)
+                                                    if (result && control._clients != null && control._clients.Count > 0)
                                                     {
-                                                        ShowFloatWindow(cntrol, "Новая заявка", 532, 300);
+                                                        ShowFloatWindow(control, "Новая заявка", 532, 300);
                                                     }
                                                 }
                                                 else
@@ -1135,17 +1135,17 @@ namespace Trading.Desktop.Forms
             if (contractControl.Visible) return;
             // Reopening adds a new panel and moves the existing contract control into it. Only
             // session contracts are reloaded; trader contracts keep their earlier values.
-            var panel1 = dockManager.AddPanel(DockingStyle.Fill);
-            panel1.Dock = DockingStyle.Left;
-            panel1.FloatVertical = false;
-            panel1.FloatSize = new Size(618, 418);
-            panel1.ID = Guid.NewGuid();
-            panel1.Location = new Point(0, 0);
-            panel1.Name = $"panel_{contractControl.Name}";
-            panel1.OriginalSize = new Size(618, 418);
-            panel1.Size = new Size(618, 418);
-            panel1.Text = @"Контракты";
-            panel1.ControlContainer.Controls.Add(contractControl);
+            var contractsPanel = dockManager.AddPanel(DockingStyle.Fill);
+            contractsPanel.Dock = DockingStyle.Left;
+            contractsPanel.FloatVertical = false;
+            contractsPanel.FloatSize = new Size(618, 418);
+            contractsPanel.ID = Guid.NewGuid();
+            contractsPanel.Location = new Point(0, 0);
+            contractsPanel.Name = $"panel_{contractControl.Name}";
+            contractsPanel.OriginalSize = new Size(618, 418);
+            contractsPanel.Size = new Size(618, 418);
+            contractsPanel.Text = @"Контракты";
+            contractsPanel.ControlContainer.Controls.Add(contractControl);
 
             _contracts = await AccessoryService.GetSessionContracts(Identity.CurrentUser.Id);
             contractControl.LoadData(_contracts, _traderContracts, this);
@@ -1185,13 +1185,13 @@ namespace Trading.Desktop.Forms
 
         private async void Windows_BidListMenuItem_Click(object sender, EventArgs e)
         {
-            var cntrol = CreateBidListControl(SelectedContractId);
+            var control = CreateBidListControl(SelectedContractId);
 
             var contract = _contracts.FirstOrDefault(a => a.EntityId == SelectedContractId);
-            if (contract != null && cntrol != null)
+            if (contract != null && control != null)
             {
-                await cntrol.LoadData(_contracts, contract, this, _traderContracts, contractControl);
-                ShowFloatWindow(cntrol, $"Стакан по контракту:  {contract.Number}");
+                await control.LoadData(_contracts, contract, this, _traderContracts, contractControl);
+                ShowFloatWindow(control, $"Стакан по контракту:  {contract.Number}");
             }
             else
                 MessageBox.Show(@"Не выбран контракт или неверные входные параметры", @"Внимание!!!",
@@ -1221,11 +1221,11 @@ namespace Trading.Desktop.Forms
                 // Assumes the info control is still hosted in a dock panel container, whose parent
                 // is the DockPanel. A hidden panel is shown again instead of creating a second
                 // control.
-                var hide = (DockPanel)tradeFlowInfoControl.Parent.Parent;
+                var panel = (DockPanel)tradeFlowInfoControl.Parent.Parent;
 
-                if (hide.Visibility == DockVisibility.Hidden)
+                if (panel.Visibility == DockVisibility.Hidden)
                 {
-                    hide.Visibility = DockVisibility.Visible;
+                    panel.Visibility = DockVisibility.Visible;
                     return;
                 }
 
@@ -1281,13 +1281,13 @@ namespace Trading.Desktop.Forms
         {
             // In development no version check is made and the user is told the version is current.
             // Otherwise the message appears when CheckVersion finds no newer version; a newer one opens the updater window.
-            var res = AppSettings.IsDevelopment;
-            if (!res)
+            var isLatest = AppSettings.IsDevelopment;
+            if (!isLatest)
             {
-                res = !await UpdaterHelper.CheckVersion(false);
+                isLatest = !await UpdaterHelper.CheckVersion(false);
             }
 
-            if (res)
+            if (isLatest)
             {
                 MessageBox.Show(@"Вы уже установили последнюю версию", @"Обновления", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
