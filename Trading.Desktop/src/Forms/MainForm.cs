@@ -259,7 +259,7 @@ namespace Trading.Desktop.Forms
             _relationWSConnection.On<dynamic>($"relation-status-cancel-{Identity.CurrentUser.Id}", data => UIHelper.SafeInvoke(this, () =>
             {
                 MessageBox.Show(
-                    $"Вы отсоединены от брокера!",
+                    "Вы отсоединены от брокера!",
                     @"Блокировка",
                     MessageBoxButtons.OK, MessageBoxIcon.Hand);
 
@@ -390,7 +390,7 @@ namespace Trading.Desktop.Forms
 
         private TradeFlowInfoControl CreateTradeFlowInfoControl()
         {
-            var control = new TradeFlowInfoControl
+            return new TradeFlowInfoControl
             {
                 AutoSizeMode = AutoSizeMode.GrowAndShrink,
                 Dock = DockStyle.Fill,
@@ -401,8 +401,6 @@ namespace Trading.Desktop.Forms
                 TabIndex = 0,
                 Height = 140
             };
-
-            return control;
         }
 
         private void CreateContractControl()
@@ -446,7 +444,7 @@ namespace Trading.Desktop.Forms
 
         public SellBidControl CreateSellBidControl()
         {
-            var control = new SellBidControl
+            return new SellBidControl
             {
                 AutoSizeMode = AutoSizeMode.GrowAndShrink,
                 Dock = DockStyle.Fill,
@@ -455,7 +453,6 @@ namespace Trading.Desktop.Forms
                 Size = new Size(600, 618),
                 TabIndex = 0
             };
-            return control;
         }
 
         public BidListControl CreateBidListControl(long contractId)
@@ -494,7 +491,7 @@ namespace Trading.Desktop.Forms
 
         public BuyBidControl CreateBuyBidControl()
         {
-            var control = new BuyBidControl
+            return new BuyBidControl
             {
                 AutoSizeMode = AutoSizeMode.GrowAndShrink,
                 Dock = DockStyle.Fill,
@@ -503,8 +500,6 @@ namespace Trading.Desktop.Forms
                 Size = new Size(412, 370),
                 TabIndex = 0
             };
-
-            return control;
         }
 
         /// <summary>
@@ -615,12 +610,10 @@ namespace Trading.Desktop.Forms
 
         private GrpcChannel CreateGrpcChannel()
         {
-            var channel = GrpcChannel.ForAddress(AppSettings.ReceiverHost, new GrpcChannelOptions
+            return GrpcChannel.ForAddress(AppSettings.ReceiverHost, new GrpcChannelOptions
             {
                 HttpHandler = ProxyHelper.Http2Handler
             });
-
-            return channel;
         }
 
         private async Task CreateTradingWSConnection()
@@ -640,7 +633,7 @@ namespace Trading.Desktop.Forms
             // arrive while TradeSettings is still null, before LoadData finishes, are ignored. The
             // hub callback runs off the UI thread, so the reload runs on it through Invoke, and its
             // task goes back to the hub client, which sees its failures as before.
-            TradingWSConnection.On<TradeCommand>($"trade-command-channel", data => (Task)Invoke(new Func<Task>(async () =>
+            TradingWSConnection.On<TradeCommand>("trade-command-channel", data => (Task)Invoke(new Func<Task>(async () =>
             {
                 if (TradeSettings != null)
                 {
