@@ -242,9 +242,9 @@ namespace Trading.Desktop.Tests
                 {
                     Assert.True(first.IsDisposed);
                     var hubs = new[] { "_portalWSConnection", "_relationWSConnection", "_sessionWSConnection" }
-                        .Select(f => StandIn.Field<HubConnection>(first, f)).Concat(new[] { first.TradingWSConnection, first.timerConnection });
+                        .Select(f => StandIn.Field<HubConnection>(first, f)).Concat(new[] { first.TradingWSConnection, first.TimerWSConnection });
                     Assert.True(StandIn.Pump(() => hubs.All(h => h.State == HubConnectionState.Disconnected)));
-                    Assert.Equal(HubConnectionState.Connected, second.timerConnection.State);
+                    Assert.Equal(HubConnectionState.Connected, second.TimerWSConnection.State);
                 }
             }
         }

@@ -74,7 +74,7 @@ namespace Trading.Desktop.Forms
             if (disposing)
             {
                 _timerCheckConnection.Dispose();
-                foreach (var connection in new[] { TradingWSConnection, timerConnection, _portalWSConnection, _relationWSConnection, _sessionWSConnection })
+                foreach (var connection in new[] { TradingWSConnection, TimerWSConnection, _portalWSConnection, _relationWSConnection, _sessionWSConnection })
                     connection?.DisposeAsync();
             }
             base.Dispose(disposing);
@@ -178,7 +178,7 @@ namespace Trading.Desktop.Forms
 
         public HubConnection TradingWSConnection { get; private set; }
 
-        public HubConnection timerConnection { get; private set; }
+        public HubConnection TimerWSConnection { get; private set; }
 
         public string WSServer { get; private set; }
 
@@ -186,7 +186,7 @@ namespace Trading.Desktop.Forms
 
         private async Task BroadcastTime()
         {
-            timerConnection = new HubConnectionBuilder()
+            TimerWSConnection = new HubConnectionBuilder()
                 .WithUrl(AppSettings.PortalHost + "/hub/timer", options =>
                 {
                     options.Proxy = ProxyHelper.DefaultProxy;
@@ -198,7 +198,7 @@ namespace Trading.Desktop.Forms
             // The server sends the exchange time as TimeSpan ticks of 100 ns. Example:
             // 360000000000 ticks = 10:00:00.000. The value is also stored in TradeFlowTicks for
             // other readers.
-            timerConnection.On<long>("time-now", ticks =>
+            TimerWSConnection.On<long>("time-now", ticks =>
             {
                 var time = new TimeSpan(ticks);
 
@@ -215,13 +215,13 @@ namespace Trading.Desktop.Forms
             });
             // Closed fires once automatic reconnect has given up. This makes one more attempt
             // after 5 s, and TimerCheckConnectionTick keeps retrying after that.
-            timerConnection.Closed += async (error) =>
+            TimerWSConnection.Closed += async (error) =>
             { // When the client disconnects because of network error
                 await Task.Delay(5000);
 
                 try
                 {
-                    await timerConnection.StartAsync();
+                    await TimerWSConnection.StartAsync();
 
                     WriteLog("Create timer hub connection", "Connecting...");
                 }
@@ -232,7 +232,7 @@ namespace Trading.Desktop.Forms
             };
             try
             {
-                await timerConnection.StartAsync();
+                await TimerWSConnection.StartAsync();
 
                 WriteLog("Broadcast time", "Starting...");
             }
@@ -882,13 +882,13 @@ namespace Trading.Desktop.Forms
 
             }
 
-            if (timerConnection.State == HubConnectionState.Disconnected)
+            if (TimerWSConnection.State == HubConnectionState.Disconnected)
             {
 
                 try
                 {
                     await Task.Run(async () => { 
-                    await timerConnection.StartAsync(); }
+                    await TimerWSConnection.StartAsync(); }
                     );
                     WriteLog("Create timer hub connection", "Connecting...");
                 }
