@@ -72,11 +72,11 @@ namespace Trading.Desktop.Forms
                 var bidTemplateGroupId = gridViewTemplateGroups.GetFocusedRowCellValue("Id").ToString();
                 // The deletion runs on the thread pool. Wait blocks until it ends, so the reload
                 // below already sees the group gone. A failure surfaces as an AggregateException.
-                var RegisterTask = Task.Run(async () => await _mainForm.AccessoryService.DeleteBidTemplateGroups(_traderId, long.Parse(bidTemplateGroupId)));
+                var deleteTask = Task.Run(async () => await _mainForm.AccessoryService.DeleteBidTemplateGroups(_traderId, long.Parse(bidTemplateGroupId)));
 
                 try
                 {
-                    RegisterTask.Wait();
+                    deleteTask.Wait();
                     await FillTemplateGroupGrid();
                     // The template list is reloaded for the group focused after the deletion, or
                     // emptied by the deleted group's Id when none is left.
@@ -235,8 +235,7 @@ namespace Trading.Desktop.Forms
 
         private async void btnBidTemplateActions_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
         {
-            int index = e.Button.Index;
-            switch (index)
+            switch (e.Button.Index)
             {
                 case 0:
                     {
@@ -254,12 +253,10 @@ namespace Trading.Desktop.Forms
                             }
                             else
                             {
-                                Action? a = (delegate
+                                UIHelper.SafeInvoke(this, delegate
                                 {
                                     SetPutUpState(bidModel.Id, 1, null, null, gridViewBidTemplates.GetRowHandle(focusedSourceIndex));
                                 });
-
-                                UIHelper.SafeInvoke(this, a);
                             }
 
                             try
@@ -268,7 +265,7 @@ namespace Trading.Desktop.Forms
                                 // by template Id.
                                 await BidHelper.SendSellBidAsync(SellBidAmountType.Amount, delegate (string callbackid, BidValidationResult result)
                                 {
-                                    Action? a = (delegate
+                                    UIHelper.SafeInvoke(this, delegate
                                     {
                                         // The row is looked up by the template Id, as the list may
                                         // have been reloaded since the click.
@@ -277,8 +274,6 @@ namespace Trading.Desktop.Forms
                                             SetPutUpState(callbackid, 0, result, null, rowHandle);
                                         }
                                     });
-
-                                    UIHelper.SafeInvoke(this, a);
                                 }, [
                                     new()
                                     {
@@ -292,15 +287,13 @@ namespace Trading.Desktop.Forms
                             }
                             catch (Exception ex)
                             {
-                                Action? a = (delegate 
+                                UIHelper.SafeInvoke(this, delegate
                                 {
                                     if (TryFindTempalteRowHandle(bidModel.Id, out int rowHandle))
                                     {
                                         SetPutUpState(bidModel.Id, 0, null, ex, rowHandle);
                                     }
                                 });
-                                
-                                UIHelper.SafeInvoke(this, a);
                             }
                         }
 
@@ -321,7 +314,7 @@ namespace Trading.Desktop.Forms
                                 // The handler is attached after Show. Each applied change reloads
                                 // the templates of the group that was focused when the form
                                 // opened.
-                                form.ChangesApplied += async (object? a, EventArgs b) =>
+                                form.ChangesApplied += async (object? _, EventArgs _) =>
                                 {
                                     await FillBidTemplateGrid(templateGroup.EntityId);
                                 };
@@ -340,8 +333,8 @@ namespace Trading.Desktop.Forms
                                 var bidTemplateId = gridViewBidTemplates.GetFocusedRowCellValue("Id").ToString();
                                 // Wait blocks until the server delete finishes before the list is
                                 // reloaded.
-                                var RegisterTask = Task.Run(async () => await _mainForm.AccessoryService.DeleteBidTemplate(bidTemplateId));
-                                RegisterTask.Wait();
+                                var deleteTask = Task.Run(async () => await _mainForm.AccessoryService.DeleteBidTemplate(bidTemplateId));
+                                deleteTask.Wait();
 
                                 // The template list is reloaded for the group that is currently
                                 // focused.
