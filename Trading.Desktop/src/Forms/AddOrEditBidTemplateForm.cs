@@ -49,7 +49,7 @@ namespace Trading.Desktop.Forms
             _templateId = templateId;
             try
             {
-                UpdateAllClentsDataSource();
+                UpdateAllClientsDataSource();
                 FillContractsGrid();
             }
             catch (Exception)
@@ -72,7 +72,7 @@ namespace Trading.Desktop.Forms
 
             try
             {
-                UpdateAllClentsDataSource();
+                UpdateAllClientsDataSource();
                 FillContractsGrid();
 
                 // Setting Position moves the grid's focus to the edited contract, and that raises
@@ -121,7 +121,7 @@ namespace Trading.Desktop.Forms
             cntlContractList.RefreshDataSource();
         }
 
-        private void UpdateAllClentsDataSource()
+        private void UpdateAllClientsDataSource()
         {
             Task.Run(async () =>
             {

@@ -46,9 +46,9 @@ namespace Trading.Desktop.Forms
 
             try
             {
-                UpdateAllClentsDataSource();
+                UpdateAllClientsDataSource();
                 UpdateRegisteredClientsDataSource();
-                LoadAllClientsdataSource();
+                LoadAllClientsDataSource();
             }
             catch (Exception)
             {
@@ -58,7 +58,7 @@ namespace Trading.Desktop.Forms
         }
 
         //Объединяем 2 списка - все клиенты без идентификаторов+идентификаторы клиентов
-        private void LoadAllClientsdataSource()
+        private void LoadAllClientsDataSource()
         {
             // Left anti-join: keeps only clients whose Tin is not in the registered Tin list, so a
             // registered client never appears in the combo box. Each item pairs the client with
@@ -94,7 +94,7 @@ namespace Trading.Desktop.Forms
             }
         }
 
-        private void UpdateAllClentsDataSource()
+        private void UpdateAllClientsDataSource()
         {
             // Blocks the UI thread until the service call finishes; the result replaces the whole
             // client list.
@@ -151,7 +151,7 @@ namespace Trading.Desktop.Forms
                 t.Wait();
 
                 UpdateRegisteredClientsDataSource();
-                LoadAllClientsdataSource();
+                LoadAllClientsDataSource();
             }
             catch (Exception ex)
             {
@@ -200,7 +200,7 @@ namespace Trading.Desktop.Forms
                 t.Wait();
 
                 UpdateRegisteredClientsDataSource();
-                LoadAllClientsdataSource();
+                LoadAllClientsDataSource();
 
             }
             catch (Exception ex)

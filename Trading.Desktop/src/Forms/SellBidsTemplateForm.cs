@@ -134,7 +134,7 @@ namespace Trading.Desktop.Forms
         /// are any. With rows checked, it shows their count and its enabled state is left as it
         /// was.
         /// </summary>
-        void UpdateSendToDidControls()
+        void UpdateSendToBidsControls()
         {
             if (gridViewBidTemplates.SelectedRowsCount == 0)
             {
@@ -263,15 +263,15 @@ namespace Trading.Desktop.Forms
                             {
                                 // Sends just this one template. The callback reports its outcome
                                 // by template Id.
-                                await BidHelper.SendSellBidAsync(SellBidAmountType.Amount, delegate (string callbackid, BidValidationResult result)
+                                await BidHelper.SendSellBidAsync(SellBidAmountType.Amount, delegate (string callbackId, BidValidationResult result)
                                 {
                                     UIHelper.SafeInvoke(this, delegate
                                     {
                                         // The row is looked up by the template Id, as the list may
                                         // have been reloaded since the click.
-                                        if (TryFindTempalteRowHandle(callbackid, out int rowHandle))
+                                        if (TryFindTemplateRowHandle(callbackId, out int rowHandle))
                                         {
-                                            SetPutUpState(callbackid, 0, result, null, rowHandle);
+                                            SetPutUpState(callbackId, 0, result, null, rowHandle);
                                         }
                                     });
                                 }, [
@@ -289,7 +289,7 @@ namespace Trading.Desktop.Forms
                             {
                                 UIHelper.SafeInvoke(this, delegate
                                 {
-                                    if (TryFindTempalteRowHandle(bidModel.Id, out int rowHandle))
+                                    if (TryFindTemplateRowHandle(bidModel.Id, out int rowHandle))
                                     {
                                         SetPutUpState(bidModel.Id, 0, null, ex, rowHandle);
                                     }
@@ -507,7 +507,7 @@ namespace Trading.Desktop.Forms
                     {
                         UIHelper.SafeInvoke(this, delegate
                         {
-                            if (TryFindTempalteRowHandle(callbackId, out int rowHandle))
+                            if (TryFindTemplateRowHandle(callbackId, out int rowHandle))
                             {
                                 SetPutUpState(callbackId, 0, result, null, rowHandle);
                             }
@@ -535,12 +535,12 @@ namespace Trading.Desktop.Forms
         }
         private void gridViewBidTemplates_SelectionChanged(object sender, DevExpress.Data.SelectionChangedEventArgs e)
         {
-            UpdateSendToDidControls();
+            UpdateSendToBidsControls();
         }
 
         private void gridViewBidTemplates_RowCountChanged(object sender, EventArgs e)
         {
-            UpdateSendToDidControls();
+            UpdateSendToBidsControls();
         }
 
         #region "Отправка ставок на ДР"
@@ -551,7 +551,7 @@ namespace Trading.Desktop.Forms
         /// may have been reloaded in the meantime. Returns false, with handle 0, when the Id is no
         /// longer listed.
         /// </summary>
-        private bool TryFindTempalteRowHandle(string bidTemplateId, out int rowHandle)
+        private bool TryFindTemplateRowHandle(string bidTemplateId, out int rowHandle)
         {
             for (int i = 0; i < _bidTemplateList.Count; i++)
             {
