@@ -151,8 +151,7 @@ namespace Trading.Desktop.Forms
         {
             try
             {
-                var row = vwContractList.GetFocusedRow();
-                var contract = row as ContractModel;
+                var contract = vwContractList.GetFocusedRow() as ContractModel;
 
                 if (contract == null) return;
                 if (_allClientList == null) return;

@@ -130,9 +130,7 @@ namespace Trading.Desktop.Forms
             // that is not a UserModel.
             if (cbxClientList.SelectedIndex < 0)
                 { return; }
-            var selObject = (cbxClientList.SelectedValue as object);
-
-            if (!(selObject is UserModel selectedClient))
+            if (!(cbxClientList.SelectedValue is UserModel selectedClient))
             {
                 MessageBox.Show(this, "Выберите клиента", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
@@ -177,12 +175,12 @@ namespace Trading.Desktop.Forms
         {
             // The focused row's Tin finds the client in the registered list; its EntityId, not the
             // Tin, is sent to the service.
-            var id = grvClientList.GetFocusedRowCellValue("Tin");
-            if (id == null) return;
-            var userTin = id.ToString();
-            var _currentClient = _clientList.FirstOrDefault(c => c.Tin == userTin);
+            var tin = grvClientList.GetFocusedRowCellValue("Tin");
+            if (tin == null) return;
+            var userTin = tin.ToString();
+            var currentClient = _clientList.FirstOrDefault(c => c.Tin == userTin);
 
-            if (_currentClient == null)
+            if (currentClient == null)
             {
                 MessageBox.Show("Клиент не найден");
                 return;
@@ -190,7 +188,7 @@ namespace Trading.Desktop.Forms
 
             var t = Task.Run(async () =>
             {
-                await _service.UnregisterClient(_traderId, _currentClient.EntityId);
+                await _service.UnregisterClient(_traderId, currentClient.EntityId);
             });
 
             try
