@@ -632,7 +632,7 @@ namespace Trading.Desktop.Forms
             // Every trade command triggers a full reload of contracts and controls. Commands that
             // arrive while TradeSettings is still null, before LoadData finishes, are ignored. The
             // hub callback runs off the UI thread, so the reload runs on it through Invoke, and its
-            // task goes back to the hub client, which sees its failures as before.
+            // task goes back to the hub client, which sees its failures.
             TradingWSConnection.On<TradeCommand>("trade-command-channel", data => (Task)Invoke(new Func<Task>(async () =>
             {
                 if (TradeSettings != null)
