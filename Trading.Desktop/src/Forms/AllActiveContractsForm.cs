@@ -11,14 +11,14 @@ namespace Trading.Desktop.Forms
         private List<ContractModel> _contracts;
         private List<ContractModel> _traderContracts;
         private long _selectedContractId;
-        private Trading.Desktop.Controls.ContractControl _contractControl;
+        private ContractControl _contractControl;
 
         public AllActiveContractsForm()
         {
             InitializeComponent();
         }
 
-        public void Init(List<ContractModel> list, MainForm mainForm, List<ContractModel> traderContracts, Trading.Desktop.Controls.ContractControl contractControl)
+        public void Init(List<ContractModel> list, MainForm mainForm, List<ContractModel> traderContracts, ContractControl contractControl)
         {
             _mainForm = mainForm;
             _contracts = list;

@@ -377,7 +377,7 @@ namespace Trading.Desktop.Forms
         }
         private void CreateAddBidTemplateGroupControl()
         {
-            this.addBidTemplateGroupControl = new Trading.Desktop.Controls.AddBidTemplateGroupControl()
+            this.addBidTemplateGroupControl = new AddBidTemplateGroupControl()
             {
                 AutoSizeMode = AutoSizeMode.GrowAndShrink,
                 Dock = DockStyle.Fill,
