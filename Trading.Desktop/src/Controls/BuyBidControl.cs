@@ -23,7 +23,7 @@ using Trading.Desktop.Forms;
 using Trading.Desktop.Helpers;
 using Trading.Grpc.Models.Request;
 
-using PanelControl = DevExpress.XtraBars.Docking.DockPanel;
+using DevExpress.XtraBars.Docking;
 
 namespace Trading.Desktop.Controls
 {
@@ -327,7 +327,7 @@ namespace Trading.Desktop.Controls
                     // panel removes the whole tool window.
                     if (this.Parent.Parent != null)
                     {
-                        var pnl = (PanelControl) this.Parent.Parent;
+                        var pnl = (DockPanel) this.Parent.Parent;
                         pnl.Close();
                         pnl.Dispose();
                     }
@@ -426,7 +426,7 @@ namespace Trading.Desktop.Controls
         {
             if (this.Parent.Parent != null)
             {
-                var pnl = (PanelControl) this.Parent.Parent;
+                var pnl = (DockPanel) this.Parent.Parent;
                 pnl.Close();
                 pnl.Dispose();
             }
