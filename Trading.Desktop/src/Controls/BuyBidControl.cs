@@ -50,7 +50,7 @@ namespace Trading.Desktop.Controls
 
         private MainForm _mainForm;
 
-        private bool IsCloseByException;
+        private bool _noClients;
 
         public List<UserModel> _clients;
         #endregion
@@ -117,7 +117,7 @@ namespace Trading.Desktop.Controls
             {
                 // With no client left there is nothing to bid for. LoadData then returns false so
                 // the caller can drop the panel.
-                IsCloseByException = true;
+                _noClients = true;
             }
         }
         #endregion
@@ -153,7 +153,7 @@ namespace Trading.Desktop.Controls
             PopulateFields();
 
             // False means the panel has no eligible clients.
-            return IsCloseByException ? false : true;
+            return !_noClients;
         }
 
         /// <summary>
@@ -168,7 +168,7 @@ namespace Trading.Desktop.Controls
 
             PopulateFields();
 
-            return IsCloseByException ? false : true;
+            return !_noClients;
         }
 
         /// <summary>
@@ -402,7 +402,7 @@ namespace Trading.Desktop.Controls
         /// </summary>
         private void txbContractNo_TextChanged(object sender, EventArgs e)
         {
-            var contract = _contracts.FirstOrDefault(c => c.Number == txbContractNo.Text); ;
+            var contract = _contracts.FirstOrDefault(c => c.Number == txbContractNo.Text);
             if (contract != null)
             {
                 _currentContract = contract;
