@@ -42,7 +42,7 @@ namespace Trading.Desktop.Helpers
         /// Throws on the first failed check, so the message always names the earliest unmet
         /// condition; the section must be active and in selling mode.
         /// </summary>
-        private static void ValidateActiveSection(MainForm mainform, Common.Models.Trade.SectionModel activeSection)
+        private static void ValidateActiveSection(MainForm mainForm, Common.Models.Trade.SectionModel activeSection)
         {
             if (activeSection == null || activeSection.Status != SectionStatus.Run)
                 throw new InvalidOperationException("Секция не запущена!");
@@ -50,13 +50,13 @@ namespace Trading.Desktop.Helpers
             if (activeSection.Mode != SectionMode.Sell)
                 throw new InvalidOperationException("Секция активна не для продажа!");
 
-            if (string.IsNullOrEmpty(mainform.TradingWSConnection.ConnectionId))
+            if (string.IsNullOrEmpty(mainForm.TradingWSConnection.ConnectionId))
                 throw new InvalidOperationException("Не корректное соединение с торговым сервером!");
 
-            if (string.IsNullOrEmpty(mainform.WSServer))
+            if (string.IsNullOrEmpty(mainForm.WSServer))
                 throw new InvalidOperationException("Не корректный торговый сервер!");
 
-            if (string.IsNullOrEmpty(mainform.Identity.CurrentUser.Id))
+            if (string.IsNullOrEmpty(mainForm.Identity.CurrentUser.Id))
                 throw new InvalidOperationException("Не корректные данные трейдера!");
         }
 
@@ -94,8 +94,7 @@ namespace Trading.Desktop.Helpers
                 return;
 
             // Single throws unless exactly one MainForm is open.
-            var application = Application.OpenForms.OfType<MainForm>().Single();
-            var mainForm = application;
+            var mainForm = Application.OpenForms.OfType<MainForm>().Single();
             var activeSession = mainForm.GetActiveSession();
 
             // Sections are checked per template while building the dictionary, so one bad template
@@ -230,9 +229,7 @@ namespace Trading.Desktop.Helpers
                         {
                             foreach (var state in callbackStates)
                             {
-                                var request = state.request;
-                                var callbackState = state.callbackState;
-                                UnsubscribeToBidValidation(mainForm, request, callbackState);
+                                UnsubscribeToBidValidation(mainForm, state.request, state.callbackState);
                             }
                         }
                         throw;
