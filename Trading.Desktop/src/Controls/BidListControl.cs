@@ -188,7 +188,7 @@ namespace Trading.Desktop.Controls
             // The channel name is "new-bid-channel-" followed by the contract id. Each call to
             // this method adds another handler. The hub callback does not run on the UI thread, so
             // it is marshalled to the grid's thread before _results and bidsList change.
-            _mainForm.TradingWSConnection.On<BidModel>($"{"new-bid-channel"}-{_currentContract.EntityId}", (bid) => UIHelper.SafeInvoke(cntlBidsList, () =>
+            _mainForm.TradingWSConnection.On<BidModel>($"new-bid-channel-{_currentContract.EntityId}", (bid) => UIHelper.SafeInvoke(cntlBidsList, () =>
             {
                 // Active bids not yet in the list are appended, so a bid that a reload already
                 // brought is not listed twice. Cancelled bids are removed. Anything else returns
@@ -271,7 +271,7 @@ namespace Trading.Desktop.Controls
                 PopulateBids(_results);
             }
 
-            _mainForm.TradingWSConnection.On<BidModel>($"{"new-bid-channel"}-{_currentContract.EntityId}", (bid) => UIHelper.SafeInvoke(cntlBidsList, () =>
+            _mainForm.TradingWSConnection.On<BidModel>($"new-bid-channel-{_currentContract.EntityId}", (bid) => UIHelper.SafeInvoke(cntlBidsList, () =>
             {
                 if (bid.Status == SP.Common.Enums.Trades.BidStatus.Active && !_results.Any(x => x.Id == bid.Id))
                 {
