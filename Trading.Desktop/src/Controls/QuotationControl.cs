@@ -101,7 +101,7 @@ namespace Trading.Desktop.Controls
                 // The channel name is bound to the contract's EntityId. Updates for other
                 // contracts never reach this handler.
                 _mainForm.TradingWSConnection.On<BidModel>(
-                    String.Format("{0}-{1}", "new-bid-channel", _currentContract.EntityId),
+                    $"new-bid-channel-{_currentContract.EntityId}",
                     (bid) => UIHelper.SafeInvoke(ctrlQuotation, () =>
                     {
                         // The handler is called on the SignalR client thread and is marshalled to the
@@ -249,7 +249,7 @@ namespace Trading.Desktop.Controls
                 .Where(a => a.Direction == BidDirection.Buy)
                 .OrderByDescending(a => a.Price)
                 .ThenBy(a => a.ReceiveDate)
-                .GroupBy(a => a.Price / 100 * (decimal)100)
+                .GroupBy(a => a.Price / 100 * 100)
                 .Select(a => new QuotationItem
                 {
                     BidPrice = a.Key,
