@@ -313,26 +313,26 @@ namespace Trading.Desktop.Controls
         /// </summary>
         private void btnNewBid_Click(object sender, EventArgs e)
         {
-            var _currentSection = _mainForm.GetActiveSection();
-            if (_currentSection == null)
+            var section = _mainForm.GetActiveSection();
+            if (section == null)
             {
                 return;
             }
-            switch (_currentSection.Mode)
+            switch (section.Mode)
             {
                 // A sell section opens the sell form.
                 case SectionMode.Sell:
-                    var sellBidPanelControl = _mainForm.CreateSellBidControl();
-                    sellBidPanelControl.LoadData(_contracts,_traderContracts, _mainForm, _contractControl, _currentContract);
-                    _mainForm.ShowFloatWindow(sellBidPanelControl, "Новая заявка", 410, 300);
+                    var sellBidControl = _mainForm.CreateSellBidControl();
+                    sellBidControl.LoadData(_contracts,_traderContracts, _mainForm, _contractControl, _currentContract);
+                    _mainForm.ShowFloatWindow(sellBidControl, "Новая заявка", 410, 300);
                     break;
                 // A buy section opens the buy form. That form is shown only when it loaded at
                 // least one client.
                 case SectionMode.Buy:
-                    var buyBidPanelControl = _mainForm.CreateBuyBidControl();
-                    buyBidPanelControl.LoadData(_contracts, _mainForm, _currentContract);
-                    if (buyBidPanelControl._clients != null && buyBidPanelControl._clients.Count > 0)
-                        _mainForm.ShowFloatWindow(buyBidPanelControl, "Новая заявка", 532, 300);
+                    var buyBidControl = _mainForm.CreateBuyBidControl();
+                    buyBidControl.LoadData(_contracts, _mainForm, _currentContract);
+                    if (buyBidControl._clients != null && buyBidControl._clients.Count > 0)
+                        _mainForm.ShowFloatWindow(buyBidControl, "Новая заявка", 532, 300);
                     break;
             }
 
