@@ -25,7 +25,7 @@ namespace Trading.Desktop.Controls
 
         private readonly Dictionary<long, Color> _contractColors = new Dictionary<long, Color>();
 
-        private readonly Dictionary<long, bool> _mainIcons = new Dictionary<long, bool>();
+        private readonly Dictionary<long, bool> _myContractIcons = new Dictionary<long, bool>();
 
         public ContractControl()
         {
@@ -163,10 +163,9 @@ namespace Trading.Desktop.Controls
                 return;
             }
 
-            var id = 0l;
-            long.TryParse(view.GetRowCellDisplayText(e.RowHandle, "EntityId"), out id);
+            long.TryParse(view.GetRowCellDisplayText(e.RowHandle, "EntityId"), out var id);
 
-            if (_mainIcons.ContainsKey(id))
+            if (_myContractIcons.ContainsKey(id))
             {
 
                 // The icon takes a 20x20 box at the cell's top-left corner. The text is drawn over
@@ -199,9 +198,9 @@ namespace Trading.Desktop.Controls
             switch (section.Mode)
             {
                 case SectionMode.Sell:
-                    var bidForm = _mainForm.CreateSellBidControl();
-                    bidForm.LoadData(_allContracts, _myContracts, _mainForm, this);
-                    _mainForm.ShowFloatWindow(bidForm, "Новая заявка", 410, 300);
+                    var sellBidControl = _mainForm.CreateSellBidControl();
+                    sellBidControl.LoadData(_allContracts, _myContracts, _mainForm, this);
+                    _mainForm.ShowFloatWindow(sellBidControl, "Новая заявка", 410, 300);
                     break;
                 case SectionMode.Buy:
                     var buyBidControl = _mainForm.CreateBuyBidControl();
@@ -220,28 +219,28 @@ namespace Trading.Desktop.Controls
         /// </summary>
         private async void quotationsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            var contractForm = _mainForm.CreateQuotationControl(SelectedEntityId);
+            var quotationControl = _mainForm.CreateQuotationControl(SelectedEntityId);
             var contract = _allContracts.FirstOrDefault(x => x.EntityId == SelectedEntityId);
             if (contract == null)
             {
                 return;
             }
 
-            await contractForm.LoadData(_allContracts, _myContracts, contract, this, _mainForm);
-            _mainForm.ShowFloatWindow(contractForm, "Котировка", 500, 600);
+            await quotationControl.LoadData(_allContracts, _myContracts, contract, this, _mainForm);
+            _mainForm.ShowFloatWindow(quotationControl, "Котировка", 500, 600);
         }
 
         private async void myBidsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            var contractForm = _mainForm.CreateBidListControl(SelectedEntityId);
+            var bidListControl = _mainForm.CreateBidListControl(SelectedEntityId);
             var contract = _allContracts.FirstOrDefault(x => x.EntityId == SelectedEntityId);
             if (contract == null)
             {
                 return;
             }
 
-            await contractForm.LoadData(_allContracts, contract, _mainForm, _myContracts, this);
-            _mainForm.ShowFloatWindow(contractForm, "Стакан", 500, 600);
+            await bidListControl.LoadData(_allContracts, contract, _mainForm, _myContracts, this);
+            _mainForm.ShowFloatWindow(bidListControl, "Стакан", 500, 600);
         }
 
         /// <summary>
@@ -280,16 +279,16 @@ namespace Trading.Desktop.Controls
             _sellContractIds = _sellBids.Where(a => a.Amount > 0 && a.SessionId == _mainForm.GetActiveSession().Id && a.SectionId == _mainForm.GetActiveSection().Id)
                 .Select(a => a.ContractId).Distinct().ToList();
 
-            var section = _mainForm.GetActiveSection().ContractIds;
+            var sectionContractIds = _mainForm.GetActiveSection().ContractIds;
 
             foreach (var contract in _allContracts)
             {
                 if (_myContracts.Any(s => s.EntityId == contract.EntityId))
                 {
-                    _mainIcons[contract.EntityId] = true;
+                    _myContractIcons[contract.EntityId] = true;
                 }
             }
-            var list = _allContracts.Where(x => _sellContractIds.Contains(x.EntityId) && section.Contains(x.EntityId));
+            var list = _allContracts.Where(x => _sellContractIds.Contains(x.EntityId) && sectionContractIds.Contains(x.EntityId));
             SetDataToGrid(list);
         }
 
@@ -354,7 +353,7 @@ namespace Trading.Desktop.Controls
                 return;
             }
 
-            _mainIcons.Clear();
+            _myContractIcons.Clear();
             _contractColors.Clear();
 
             switch (section.Mode)
