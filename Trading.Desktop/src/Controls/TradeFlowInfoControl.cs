@@ -75,9 +75,9 @@ namespace Trading.Desktop.Controls
             lblPutupTime.Location = new Point((int)partWidth * 3 + 160, lblPutupTime.Location.Y);
             lblSectionEndTitle.Location = new Point((int)partWidth * 3 - 70, lblSectionEndTitle.Location.Y);
             lblSectionEndTime.Location = new Point((int)partWidth * 3 + 160, lblSectionEndTime.Location.Y);
-            var _widthLblMessages = lblTradeFlowMessage.ClientSize.Width / 2;
+            var halfMessageWidth = lblTradeFlowMessage.ClientSize.Width / 2;
             // Half the label width is subtracted so the label is centred on the control.
-            lblTradeFlowMessage.Location = new Point((int)widthCenter - _widthLblMessages, lblTradeFlowMessage.Location.Y);
+            lblTradeFlowMessage.Location = new Point((int)widthCenter - halfMessageWidth, lblTradeFlowMessage.Location.Y);
         }
 
         /// <summary> 
@@ -270,8 +270,8 @@ namespace Trading.Desktop.Controls
                         lblSessionTitle.Text = "Текущая сессия:";
                         lblSectionTitle.Text = "След. секция:";
                         // A missing key gives an empty string.
-                        lblSessionName.Text = values.TryGetValue(ControlsValue.Session, out var text) ? text : "";
-                        lblSectionName.Text = values.TryGetValue(ControlsValue.Section, out var text2) ? text2 : "";
+                        lblSessionName.Text = values.TryGetValue(ControlsValue.Session, out var putUpSessionName) ? putUpSessionName : "";
+                        lblSectionName.Text = values.TryGetValue(ControlsValue.Section, out var putUpSectionName) ? putUpSectionName : "";
                         lblSectionEndTitle.Visible = false;
                         lblSectionEndTime.Visible = false;
                         break;
@@ -280,8 +280,8 @@ namespace Trading.Desktop.Controls
                         lblTradeFlowMessage.ForeColor = Color.FromArgb(29, 164, 98);
                         lblSessionTitle.Text = "Текущая сессия:";
                         lblSectionTitle.Text = "Текущая секция:";
-                        lblSessionName.Text = values.TryGetValue(ControlsValue.Session, out var text3) ? text3 : "";
-                        lblSectionName.Text = values.TryGetValue(ControlsValue.Section, out var text4) ? text4 : "";
+                        lblSessionName.Text = values.TryGetValue(ControlsValue.Session, out var activeSessionName) ? activeSessionName : "";
+                        lblSectionName.Text = values.TryGetValue(ControlsValue.Section, out var activeSectionName) ? activeSectionName : "";
                         lblSectionEndTitle.Visible = true;
                         lblSectionEndTime.Visible = true;
                         break;
@@ -290,8 +290,8 @@ namespace Trading.Desktop.Controls
                         lblTradeFlowMessage.ForeColor = Color.FromArgb(255, 205, 70);
                         lblSessionTitle.Text = "След. сессия:";
                         lblSectionTitle.Text = "След. секция:";
-                        lblSessionName.Text = values.TryGetValue(ControlsValue.Session, out var text5) ? text5 : "";
-                        lblSectionName.Text = values.TryGetValue(ControlsValue.Section, out var text6) ? text6 : "";
+                        lblSessionName.Text = values.TryGetValue(ControlsValue.Session, out var nextSessionName) ? nextSessionName : "";
+                        lblSectionName.Text = values.TryGetValue(ControlsValue.Section, out var nextSessionSectionName) ? nextSessionSectionName : "";
                         lblSectionEndTitle.Visible = false;
                         lblSectionEndTime.Visible = false;
                         break;
@@ -300,8 +300,8 @@ namespace Trading.Desktop.Controls
                         lblTradeFlowMessage.ForeColor = Color.FromArgb(255, 205, 70);
                         lblSessionTitle.Text = "Текущая сессия:";
                         lblSectionTitle.Text = "След. секция:";
-                        lblSessionName.Text = values.TryGetValue(ControlsValue.Session, out var text7) ? text7 : "";
-                        lblSectionName.Text = values.TryGetValue(ControlsValue.Section, out var text8) ? text8 : "";
+                        lblSessionName.Text = values.TryGetValue(ControlsValue.Session, out var currentSessionName) ? currentSessionName : "";
+                        lblSectionName.Text = values.TryGetValue(ControlsValue.Section, out var nextSectionName) ? nextSectionName : "";
                         lblSectionEndTitle.Visible = false;
                         lblSectionEndTime.Visible = false;
                         break;
