@@ -19,12 +19,12 @@ namespace Trading.Desktop.Helpers
             {
                 var dbContext = new LocalDbContext();
                 var config = new ClientConfig();
-                var f = dbContext.Find<AppFormEntity>(a => a.Name == form.Name);
+                var formEntity = dbContext.Find<AppFormEntity>(a => a.Name == form.Name);
 
 
-                if (f == null)
+                if (formEntity == null)
                 {
-                    f = new AppFormEntity
+                    formEntity = new AppFormEntity
                     {
                         Id = ObjectId.NewObjectId(),
                         Created = DateTime.Now,
@@ -52,22 +52,22 @@ namespace Trading.Desktop.Helpers
                             },
                         },
                     };
-                    dbContext.Add(f);
+                    dbContext.Add(formEntity);
                 }
                 else
                 {
-                    f.Modified = DateTime.Now;
-                    f.Ip = config.Ip;
-                    f.Os = config.Os;
-                    f.User = config.User;
-                    f.Machine = config.Machine;
-                    f.Domain = config.Domain;
+                    formEntity.Modified = DateTime.Now;
+                    formEntity.Ip = config.Ip;
+                    formEntity.Os = config.Os;
+                    formEntity.User = config.User;
+                    formEntity.Machine = config.Machine;
+                    formEntity.Domain = config.Domain;
                    
 
-                    var any = f.Properties.Any();
-                    if (!any)
+                    var hasProperties = formEntity.Properties.Any();
+                    if (!hasProperties)
                     {
-                        f.Properties.Add(new FormPropertyEntity
+                        formEntity.Properties.Add(new FormPropertyEntity
                         {
                             Id = ObjectId.NewObjectId(),
                             Ip = config.Ip,
@@ -83,11 +83,11 @@ namespace Trading.Desktop.Helpers
                         });
                     }
 
-                    dbContext.Update(f);
+                    dbContext.Update(formEntity);
 
-                    if (any)
+                    if (hasProperties)
                     {
-                        var property = f.Properties.OrderByDescending(a => a.Created).FirstOrDefault();
+                        var property = formEntity.Properties.OrderByDescending(a => a.Created).FirstOrDefault();
 
                         if (property != null)
                         {
@@ -102,9 +102,9 @@ namespace Trading.Desktop.Helpers
                     }
                 }
             }
-            catch (Exception c)
+            catch (Exception ex)
             {
-                Log.Error(c.Message);
+                Log.Error(ex.Message);
             }
         }
 
@@ -114,17 +114,17 @@ namespace Trading.Desktop.Helpers
             {
                 var dbContext = new LocalDbContext();
                 var config = new ClientConfig();
-                var f = dbContext.Find<AppFormEntity>(a => a.Name == form.Name);
+                var formEntity = dbContext.Find<AppFormEntity>(a => a.Name == form.Name);
 
-                if (f == null)
+                if (formEntity == null)
                     return;
-                f.Modified = DateTime.Now;
-                f.Ip = config.Ip;
-                f.Os = config.Os;
-                f.User = config.User;
-                f.Machine = config.Machine;
-                f.Domain = config.Domain;
-                f.Properties.Add(new FormPropertyEntity
+                formEntity.Modified = DateTime.Now;
+                formEntity.Ip = config.Ip;
+                formEntity.Os = config.Os;
+                formEntity.User = config.User;
+                formEntity.Machine = config.Machine;
+                formEntity.Domain = config.Domain;
+                formEntity.Properties.Add(new FormPropertyEntity
                 {
                     Id = ObjectId.NewObjectId(),
                     Ip = config.Ip,
@@ -138,11 +138,11 @@ namespace Trading.Desktop.Helpers
                     SizeH = form.Size.Height,
                     SizeW = form.Size.Width,
                 });
-                dbContext.Update(f);
+                dbContext.Update(formEntity);
             }
-            catch (Exception c)
+            catch (Exception ex)
             {
-                Log.Error(c.Message);
+                Log.Error(ex.Message);
             }
         }
 
@@ -159,9 +159,9 @@ namespace Trading.Desktop.Helpers
                     action.Invoke();
                 }
             }
-            catch (Exception c)
+            catch (Exception ex)
             {
-                Log.Error(c.Message);
+                Log.Error(ex.Message);
             }
         }
     }
