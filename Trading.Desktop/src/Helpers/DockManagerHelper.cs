@@ -144,7 +144,7 @@ namespace Trading.Desktop.Helpers
                 TryDetachFloatForm(panel);
                 dockManager.EndDocking += EndDocking;
                 needsClosingSubscription = true;
-            };
+            }
 
             if (!dockable)
             {

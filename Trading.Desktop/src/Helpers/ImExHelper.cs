@@ -20,8 +20,8 @@ namespace Trading.Desktop.Helpers
             dataTable.Columns.Add("Price", typeof (decimal));
             dataTable.Columns.Add("Amount", typeof (int));
 
-            foreach (var i in templates)
-                dataTable.LoadDataRow(new object[] {i.ClientId, i.ContractId, i.Price, i.Amount}, true);
+            foreach (var template in templates)
+                dataTable.LoadDataRow(new object[] {template.ClientId, template.ContractId, template.Price, template.Amount}, true);
 
             worksheet.Cells.LoadFromDataTable(dataTable, true);
             package.Save();

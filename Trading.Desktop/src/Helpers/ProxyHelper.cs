@@ -16,14 +16,14 @@ namespace Trading.Desktop.Helpers
             Proxy = DefaultProxy,
             WindowsProxyUsePolicy = WindowsProxyUsePolicy.UseCustomProxy,
             SslProtocols = SslProtocols.Tls12,
-            ServerCertificateValidationCallback = (message, certificate2, chain, sslPolicyErrors) => { return sslPolicyErrors == SslPolicyErrors.None; }
+            ServerCertificateValidationCallback = (message, certificate, chain, sslPolicyErrors) => { return sslPolicyErrors == SslPolicyErrors.None; }
         };
 
         public static HttpClientHandler Http1Handler => new HttpClientHandler
         {
             Proxy = DefaultProxy,
             UseProxy = true,
-            ServerCertificateCustomValidationCallback = (message, certificate2, chain, sslPolicyErrors) => { return sslPolicyErrors == SslPolicyErrors.None; },
+            ServerCertificateCustomValidationCallback = (message, certificate, chain, sslPolicyErrors) => { return sslPolicyErrors == SslPolicyErrors.None; },
         };
 
         public static IWebProxy DefaultProxy

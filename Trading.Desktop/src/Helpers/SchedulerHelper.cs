@@ -17,7 +17,7 @@ namespace Trading.Desktop.Helpers
 
             _scheduler.Start();
 
-            var @jobUpdater = JobBuilder.Create<UpdaterJob>()
+            var jobUpdater = JobBuilder.Create<UpdaterJob>()
                 .WithIdentity("job2", "group2")
                 .Build();
 
@@ -27,7 +27,7 @@ namespace Trading.Desktop.Helpers
                 .StartNow()
                 .Build();
 
-            _scheduler.ScheduleJob(@jobUpdater, triggerUpdater);
+            _scheduler.ScheduleJob(jobUpdater, triggerUpdater);
         }
 
         public static void Quit()

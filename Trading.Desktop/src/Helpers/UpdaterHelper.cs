@@ -114,8 +114,8 @@ namespace Trading.Desktop.Helpers
 
         public static void ShowUpdateInfo(IWin32Window owner)
         {
-            using var f = new UpdaterForm();
-            f.ShowDialog(owner);
+            using var form = new UpdaterForm();
+            form.ShowDialog(owner);
         }
 
         public static void RunApp()
