@@ -51,7 +51,7 @@ namespace Trading.Desktop.Controls
         /// </summary>
         private void FormatData()
         {
-            var dataOfAcceptableBids = _results
+            var sellBids = _results
                 .Where(s => s.Direction == SP.Common.Enums.Trades.BidDirection.Sell)
                 .OrderByDescending(s => s.Price)
                 .ThenBy(s => s.ReceiveDate)
@@ -69,7 +69,7 @@ namespace Trading.Desktop.Controls
             // than replaced.
             bidsList.Clear();
 
-            foreach (var item in dataOfAcceptableBids)
+            foreach (var item in sellBids)
             {
                 var tempListViewModel = new BidListViewModel();
 
@@ -112,7 +112,7 @@ namespace Trading.Desktop.Controls
                     {
                         // This is the part of the bid that still fits. For example, amount 20 with
                         // a remainder of -10 gives 10.
-                        var existingPutUpBids = item.Amount - Math.Abs(restOfTotalPutUp);
+                        var fittingAmount = item.Amount - Math.Abs(restOfTotalPutUp);
 
                         tempListViewModel = new BidListViewModel
                         {
@@ -120,7 +120,7 @@ namespace Trading.Desktop.Controls
                             Amount = item.Amount,
                             IsPartially = true,
                             BackColor = Color.FromArgb(228, 178, 238),
-                            Partially = $"{item.Amount}/{existingPutUpBids}",
+                            Partially = $"{item.Amount}/{fittingAmount}",
                             Price = item.Price,
                             ReceiveDate = item.ReceiveDate,
                             PriceStr = item.Price.ConvertToString()
