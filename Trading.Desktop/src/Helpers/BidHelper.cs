@@ -163,7 +163,7 @@ namespace Trading.Desktop.Helpers
                             });
                         }
                     }
-                    catch (Exception ex)
+                    catch (Exception)
                     {
                         UnsubscribeToBidValidation(mainForm, request.Value, callbackState);
                         throw;
@@ -223,7 +223,7 @@ namespace Trading.Desktop.Helpers
                             }
                         }
                     }
-                    catch (Exception ex)
+                    catch (Exception)
                     {
                         if (callbackStates != null)
                         {
